@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+public class OnFocushandler : MonoBehaviour
+{
+    private void OnEnable()
+    {
+        GetComponent<UnityEngine.UI.InputField>().text = "";
+    }
+
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class UITabNavigator : MonoBehaviour {
+
+    private EventSystem system;
+
+    void Start () {
+        system = EventSystem.current;
+    }
+
+    void Update () {
+		if (Input.GetKeyDown(KeyCode.Tab) && system.currentSelectedGameObject != null && system.currentSelectedGameObject.GetComponent<Selectable>() != null)
+        {
+            Selectable next = (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift)) ? system.currentSelectedGameObject.GetComponent<Selectable>().FindSelectableOnUp() : system.currentSelectedGameObject.GetComponent<Selectable>().FindSelectableOnDown();
+
+            if (next != null)
+            {
+                InputField inputfield = next.GetComponent<InputField>();
+                if (inputfield != null)
+                {
+                    inputfield.OnPointerClick(new PointerEventData(system)); // Energize inputfield
+                }
+                
+                system.SetSelectedGameObject(next.gameObject);
+            }
+            else
+            {
+                next = Selectable.allSelectables[0];
+                system.SetSelectedGameObject(next.gameObject);
+            }
+        }
+	}
+}
