@@ -634,7 +634,7 @@ public class APIhandler : MonoBehaviour
 
         yield return new WaitForSeconds(5f);
 
-        Dictionary<string, ChannelInfo> ChannelInfo = DataHandler.GetChannelInfo();
+        Dictionary<string, ServerAPIDATA> ChannelInfo = DataHandler.GetChannelInfo();
         if (ChannelInfo.ContainsKey(GameController.Instance.CurrentUserData.user_info.username + GameController.Instance.CurrentUserData.server_info.url))
         {
             ChannelInfo[GameController.Instance.CurrentUserData.user_info.username + GameController.Instance.CurrentUserData.server_info.url] = GameController.Instance.CurrentUserChannels;

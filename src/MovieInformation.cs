@@ -361,7 +361,7 @@ public class MovieInformation : MonoBehaviour {
     }
 
 
-    IEnumerator GetSprite(string url, Image img)
+    public IEnumerator GetSprite(string url, Image img)
     {
         if (string.IsNullOrEmpty(url))
             yield break;

@@ -27,6 +27,8 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
     {
         this.channel = channel;
         movieName.text = this.channel.name;
+        if (!string.IsNullOrEmpty(channel.stream_icon))
+            StartCoroutine(GetSprite_MoviePoster(channel.stream_icon));
     }
     public void Init(AvailableChannel_Stream channel)
     {

@@ -7,8 +7,6 @@ using UnityEngine;
 using LitJson;
 using System;
 using frame8.ScrollRectItemsAdapter;
-using frame8.Logic.Misc.Other.Extensions;
-using frame8.Logic.Misc.Visual.UI;
 using frame8.Logic.Misc.Visual.UI.ScrollRectItemsAdapter;
 using OneP.Samples;
 
@@ -1996,6 +1994,18 @@ public class ScreenHandler : MonoBehaviour
     #endregion
 
     #region Catchup
+    public void OpenCatchupCatergoryListPanel()
+    {
+        DashBoardPanel.SetActive(false);
+        for (int i = 0; i < CatchupChannelList_Parent.childCount; i++)
+        {
+            Destroy(CatchupChannelList_Parent.GetChild(i).gameObject);
+        }
+        CatchupCatergoryListPanel.SetActive(true);
+        Loader.Instance.LoaderActivation();
+        StartCoroutine(CreateCatchupCategory());
+    }
+
     IEnumerator CreateCatchupCategory()
     {
         bool blnIscatchup = false;
@@ -2177,6 +2187,35 @@ public class ScreenHandler : MonoBehaviour
         Loader.Instance.Loaderdeactivation();
     }
     #endregion
+    #endregion
+    #region Subtitle AudioTrack
+    public void CreateSubtitleAudioTrackList()
+    {
+        for (int i = 0; i < SubtitleList_Parent.childCount; i++)
+        {
+            Destroy(SubtitleList_Parent.GetChild(i).gameObject);
+        }
+        for (int i = 0; i < AudioList_Parent.childCount; i++)
+        {
+            Destroy(AudioList_Parent.GetChild(i).gameObject);
+        }
+
+        NoSubtitleFound.SetActive(GameController.Instance.UMP_Mov.SpuTracks.Length == 0);
+        for (int i = 0; i < GameController.Instance.UMP_Mov.SpuTracks.Length; i++)
+        {
+            GameObject obj = Instantiate(SubtitleTemplate, SubtitleList_Parent);
+            obj.transform.localScale = Vector3.one;
+            obj.GetComponent<SubtitleAudioTrackTemplate>().Init(GameController.Instance.UMP_Mov.SpuTracks[i].Name, i, "SUB");
+        }
+
+        NoAudioFound.SetActive(GameController.Instance.UMP_Mov.AudioTracks.Length == 0);
+        for (int i = 0; i < GameController.Instance.UMP_Mov.AudioTracks.Length; i++)
+        {
+            GameObject obj = Instantiate(AudioTemplate, AudioList_Parent);
+            obj.transform.localScale = Vector3.one;
+            obj.GetComponent<SubtitleAudioTrackTemplate>().Init(GameController.Instance.UMP_Mov.AudioTracks[i].Name, i, "AUDIO");
+        }
+    }
     #endregion
     #region Back Grid Page
     public void BackFromGridPanel()

@@ -1,5 +1,4 @@
 using System.Linq;
-using Michsky.UI.ModernUIPack;
 using OneP.Samples;
 using UnityEngine;
 using UnityEngine.UI;
