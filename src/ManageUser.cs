@@ -55,7 +55,7 @@ public class ManageUser : MonoBehaviour, IPointerClickHandler // Login btn
                 }
                 else if (GameController.Instance.APIhandlerInstance.logininfo.user_info.status != "Active")
                 {
-                    ErrorManager.Instance.showError(GetComponent<APIhandler>().logininfo.user_info.message);
+                    ErrorManager.Instance.showError(GameController.Instance.APIhandlerInstance.logininfo.user_info.message);
                     yield return www.error;
 
                 }

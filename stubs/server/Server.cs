@@ -35,10 +35,10 @@ public class ServerStandIn
         new Thread(AcceptLoop) { IsBackground = true }.Start();
     }
 
-    // Starts the server on 127.0.0.1:port (0 picks a free port) with the data.json beside this assembly.
+    // Starts the server on 127.0.0.1:port (0 picks a free port) with the data.json in the program's folder.
     public static ServerStandIn Start(int port)
     {
-        return Start(port, Path.Combine(Path.GetDirectoryName(typeof(ServerStandIn).Assembly.Location), "data.json"));
+        return Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
     }
 
     public static ServerStandIn Start(int port, string dataFile)
@@ -80,7 +80,7 @@ public class ServerStandIn
             TcpClient client;
             try { client = listener.AcceptTcpClient(); }
             catch (Exception) { return; }
-            ThreadPool.QueueUserWorkItem(_ => Serve(client));
+            new Thread(() => Serve(client)) { IsBackground = true }.Start();
         }
     }
 
