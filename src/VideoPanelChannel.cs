@@ -77,8 +77,7 @@ public class VideoPanelChannel : MonoBehaviour
         }
         else
         {
-            GameController.Instance.channelIndex =
-                GameController.Instance.CurrentCategories.availableChannel.IndexOf(mChannel);
+            GameController.Instance.channelIndex--;
         }
     }
 
@@ -87,8 +86,7 @@ public class VideoPanelChannel : MonoBehaviour
         GameController.Instance.channelIndex--;
         if (GameController.Instance.channelIndex < 0)
         {
-            GameController.Instance.channelIndex =
-                GameController.Instance.CurrentCategories.availableChannel.IndexOf(mChannel);
+            GameController.Instance.channelIndex++;
         }
         else
         {
