@@ -1941,8 +1941,8 @@ public class ScreenHandler : MonoBehaviour
                 GameController.Instance.EpgPrograme[i].stop.Split(' ')[0].Substring(12, 2);
 
 
-                DateTime dtServerTime = Convert.ToDateTime(startDay).Add(System.DateTime.Now - (System.DateTime.UtcNow + ts));
-                DateTime dtEndTime = Convert.ToDateTime(endDay).Add(System.DateTime.Now - (System.DateTime.UtcNow + ts));
+                DateTime dtServerTime = Convert.ToDateTime(startDay).Add(TimeZoneInfo.Local.GetUtcOffset(System.DateTime.UtcNow) - ts);
+                DateTime dtEndTime = Convert.ToDateTime(endDay).Add(TimeZoneInfo.Local.GetUtcOffset(System.DateTime.UtcNow) - ts);
                 GameObject objStart = Instantiate(EpgStartTemplate, Epg_Parent);
                 objStart.transform.localScale = Vector3.one;
                 if (PlayerPrefs.GetString("PlayerTimeFormat") == "hh")

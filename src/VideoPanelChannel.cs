@@ -218,10 +218,8 @@ public class VideoPanelChannel : MonoBehaviour
                                 GameController.Instance.UIControllerInstance.NowPlaying.text =
                                     GameController.Instance.EpgPrograme[a].title;
 
-                                DateTime curStrDate = Convert.ToDateTime(strCurStartTime).Add(DateTime.Now -
-                                                                                              (DateTime.UtcNow + ts));
-                                DateTime curStopDate = Convert.ToDateTime(strCureStopTime).Add(DateTime.Now -
-                                                                                               (DateTime.UtcNow + ts));
+                                DateTime curStrDate = Convert.ToDateTime(strCurStartTime).Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow) - ts);
+                                DateTime curStopDate = Convert.ToDateTime(strCureStopTime).Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow) - ts);
 
                                 GameController.Instance.UIControllerInstance.NowProgrammeTime.text =
                                     curStrDate.ToString(PlayerPrefs.GetString("PlayerTimeFormat") + ":mm") + " / " +
@@ -247,10 +245,8 @@ public class VideoPanelChannel : MonoBehaviour
                             {
                                 GameController.Instance.UIControllerInstance.nextProgramme.text =
                                     GameController.Instance.EpgPrograme[a + 1].title;
-                                DateTime nextStrDate = Convert.ToDateTime(strNextStartTime).Add(DateTime.Now -
-                                    (DateTime.UtcNow + ts));
-                                DateTime nextStopDate = Convert.ToDateTime(strnextStopTime).Add(DateTime.Now -
-                                    (DateTime.UtcNow + ts));
+                                DateTime nextStrDate = Convert.ToDateTime(strNextStartTime).Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow) - ts);
+                                DateTime nextStopDate = Convert.ToDateTime(strnextStopTime).Add(TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow) - ts);
                                 GameController.Instance.UIControllerInstance.NextProgrammeTime.text =
                                     nextStrDate.ToString(PlayerPrefs.GetString("PlayerTimeFormat") + ":mm") + " / " +
                                     nextStopDate.ToString(PlayerPrefs.GetString("PlayerTimeFormat") + ":mm");
