@@ -119,6 +119,7 @@ public static class Scene
         Button VideoPanelChannel: LiveVideoPanel.VideoPanelChannelTemplate
         IPTVMovieItems: InfinityScrollView.itemTemplate
         Button: IPTVMovieItems.item1 item2 item3 item4 item5 item6 item7 movieCategory.objMoreButton VideoController.ToggleButtonVlc
+            Language.LiveTvBack
         ScrollRect: IPTVMovieInfinity.verticleScroll
         GridLayoutGroup: ScreenHandler.ManageUserList_Parent ChannelList_Parent ChannelListing_Parent Epg_Parent CatchupChannelList_Parent
             CatchupChannelListing_Parent CatchupDateListing_Parent CatchupListing_Parent
@@ -202,6 +203,10 @@ public static class Scene
         Set(Get<ErrorManager>(), "errorText", ToastText);
         foreach (Component c in registry.Values.ToList())
             Fill(c);
+        VideoController livePlayPause = gc.umpPlayerObj_Live.AddComponent<VideoController>();   // the live player's play/pause button
+        livePlayPause.ToggleButtonVlc = Child("ToggleButtonVlc", gc.umpPlayerObj_Live);
+        Typed(livePlayPause.ToggleButtonVlc, typeof(Button));
+        Fill(livePlayPause);
 
         GameObject poster = Child("MoviePoster", Templates);       // the movie rows' item (IPTVScroolView_MovieCategory's itemPrefab)
         Fill(poster.AddComponent<MoviePoster>());
@@ -231,6 +236,7 @@ public static class Scene
         ui.toggleCheckbox.onValueChanged.AddListener(on => gc.checkUncheck());
         Get<MovieInformation>().play_Btn.onClick.AddListener(() => gc.CheckRecentWatch("MOVIES"));
         Get<SeriesInformation>().PlayButton.onClick.AddListener(() => gc.CheckRecentWatch("EPISODE"));
+        lang.LiveTvBack.GetComponent<Button>().onClick.AddListener(() => { gc.UMP_Live.Stop(); gc.umpPlayerObj_Live.SetActive(false); });
         Options[lang.LanguageSlider] = Languages;
         Options[(Dropdown)Value(ui, "LinkDropDown")] = new[] { "http", "https" };
         Options[ui.multiDnsDropdown] = new[] { "Server 1", "Server 2" };
