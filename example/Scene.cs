@@ -119,6 +119,7 @@ public static class Scene
         Button VideoPanelChannel: LiveVideoPanel.VideoPanelChannelTemplate
         IPTVMovieItems: InfinityScrollView.itemTemplate
         Button: IPTVMovieItems.item1 item2 item3 item4 item5 item6 item7 movieCategory.objMoreButton VideoController.ToggleButtonVlc
+            Language.Settings
         ScrollRect: IPTVMovieInfinity.verticleScroll
         GridLayoutGroup: ScreenHandler.ManageUserList_Parent ChannelList_Parent ChannelListing_Parent Epg_Parent CatchupChannelList_Parent
             CatchupChannelListing_Parent CatchupDateListing_Parent CatchupListing_Parent
@@ -231,6 +232,10 @@ public static class Scene
         ui.toggleCheckbox.onValueChanged.AddListener(on => gc.checkUncheck());
         Get<MovieInformation>().play_Btn.onClick.AddListener(() => gc.CheckRecentWatch("MOVIES"));
         Get<SeriesInformation>().PlayButton.onClick.AddListener(() => gc.CheckRecentWatch("EPISODE"));
+        lang.Settings.GetComponent<Button>().onClick.AddListener(() => { lang.LanuagePanel.SetActive(true); gc.IntStreamFormat(); ui.CheckParentalControlButton(); });
+        ToggleGroup streamFormats = lang.LanuagePanel.AddComponent<ToggleGroup>();   // the stream formats are one choice of three
+        foreach (string toggle in new[] { "StreamFormatToggle1", "StreamFormatToggle2", "StreamFormatToggle3" })
+            ((Toggle)Value(gc, toggle)).group = streamFormats;
         Options[lang.LanguageSlider] = Languages;
         Options[(Dropdown)Value(ui, "LinkDropDown")] = new[] { "http", "https" };
         Options[ui.multiDnsDropdown] = new[] { "Server 1", "Server 2" };

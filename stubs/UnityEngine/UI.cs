@@ -1,6 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine.UI): the UI components as values and events, without
-// drawing. isOn, value and text fire onValueChanged when they change; selectables are navigated in
-// creation order.
+// drawing. isOn, value and text fire onValueChanged when they change; a toggle turned on (while shown)
+// turns the shown others of its group off first; selectables are navigated in creation order.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -111,10 +111,16 @@ namespace UnityEngine.UI
         }
     }
 
+    public class ToggleGroup : MonoBehaviour
+    {
+    }
+
     public class Toggle : Selectable
     {
         bool m_IsOn;
         UnityEvent<bool> m_OnValueChanged = new UnityEvent<bool>();
+
+        public ToggleGroup group { get; set; }
 
         public UnityEvent<bool> onValueChanged
         {
@@ -129,6 +135,10 @@ namespace UnityEngine.UI
                 if (m_IsOn == value)
                     return;
                 m_IsOn = value;
+                if (value && group != null && gameObject.activeInHierarchy)
+                    foreach (Selectable s in allSelectables)
+                        if (s is Toggle t && t != this && t.group == group)
+                            t.isOn = false;
                 m_OnValueChanged.Invoke(value);
             }
         }
