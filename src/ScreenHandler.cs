@@ -1794,11 +1794,11 @@ public class ScreenHandler : MonoBehaviour
         {
             if (GameObject.Find("CategoryList"))
             {
-                SortTopAdded.SetActive(true);
+                SortTopAdded.SetActive(false);
             }
             else
             {
-                SortTopAdded.SetActive(false);
+                SortTopAdded.SetActive(true);
             }
             SortingPanel.SetActive(true);
         }
