@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -8,18 +7,7 @@ public class AccountTests
     [Fact]
     public void StartShowsTheClientLoginAndQuitEnds()
     {
-        var start = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Example.exe") + " --data " + Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")))
-        {
-            RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false
-        };
-        using (Process program = Process.Start(start))
-        {
-            program.StandardInput.WriteLine("show");
-            program.StandardInput.WriteLine("call GameController.Quit");
-            string output = program.StandardOutput.ReadToEnd();
-            Assert.True(program.WaitForExit(20000));
-            Assert.Contains("panels: ClientLoginPanel", output);
-        }
+        Assert.Contains("panels: ClientLoginPanel", Session.RunProgram("show", "call GameController.Quit"));
     }
 
     [Fact]

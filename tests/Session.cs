@@ -54,6 +54,28 @@ public sealed class Session
         throw new XunitException("not seen within " + seconds + " s: " + text + "\n" + seen);
     }
 
+    // Runs Example.exe in a process of its own (Application.Quit ends a process for good) with the commands on
+    // its standard input, left open; returns what it printed once it has ended by itself.
+    public static string RunProgram(params string[] commands)
+    {
+        var start = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Example.exe") + " --data " + Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")))
+        {
+            RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false
+        };
+        using (Process program = Process.Start(start))
+        {
+            foreach (string command in commands)
+                program.StandardInput.WriteLine(command);
+            var output = program.StandardOutput.ReadToEndAsync();
+            if (!program.WaitForExit(20000))
+            {
+                program.Kill();
+                throw new XunitException("still running after: " + string.Join("; ", commands));
+            }
+            return output.Result;
+        }
+    }
+
     public string LoginClient(string username, string password)
     {
         return Run("type ClientUserName_InputField " + username, "type ClientPassword_InputField " + password, "call GameController.LoginUser");
