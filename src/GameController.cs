@@ -990,7 +990,7 @@ public class GameController : MonoBehaviour
 
 
 
-                GetComponent<SeriesInformation>().PlayButton.GetComponentInChildren<Text>().text = "Resume";
+                GetComponent<SeriesInformation>().PlayButton.GetComponentInChildren<Text>(true).text = "Resume";
             }
             else if (type == "MOVIES")
             {

@@ -30,9 +30,9 @@ namespace UnityEngine
             return m_GameObject.GetComponent<T>();
         }
 
-        public T GetComponentInChildren<T>()
+        public T GetComponentInChildren<T>(bool includeInactive = false)
         {
-            return m_GameObject.GetComponentInChildren<T>();
+            return m_GameObject.GetComponentInChildren<T>(includeInactive);
         }
     }
 

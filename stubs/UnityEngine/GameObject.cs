@@ -65,9 +65,9 @@ namespace UnityEngine
             return default(T);
         }
 
-        internal T GetComponentInChildren<T>()
+        internal T GetComponentInChildren<T>(bool includeInactive = false)
         {
-            if (activeInHierarchy)
+            if (includeInactive || activeInHierarchy)
             {
                 T own = GetComponent<T>();
                 if (own != null)
@@ -75,7 +75,7 @@ namespace UnityEngine
             }
             foreach (Transform child in m_Transform.children)
             {
-                T found = child.gameObject.GetComponentInChildren<T>();
+                T found = child.gameObject.GetComponentInChildren<T>(includeInactive);
                 if (found != null)
                     return found;
             }
