@@ -953,6 +953,7 @@ public class GameController : MonoBehaviour
     #region MOVIERESUMEWATCH
     public void CallSaveRecentWatchOnBack()
     {
+        dblPlayedTimeBack = UMP_Mov.Position;
         if (ScreenHandlerInstance.strPanelHeading == "MOVIES")
         {
             SaveRecenltWatch(ScreenHandlerInstance.strPanelHeading, currentAvailableChannel.stream_id, dblPlayedTimeBack);

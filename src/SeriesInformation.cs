@@ -129,6 +129,7 @@ public class SeriesInformation : MonoBehaviour {
 
         GameController.Instance.UMP_Mov.Path = CreateLiveVideoURL(GameController.Instance.currentEpisodes.id, "series", GameController.Instance.currentEpisodes.container_extension);
         GameController.Instance.UMP_Mov.Play();
+        GameController.Instance.UMP_Mov.Position = GameController.Instance.dblPlayedTime;
     }
     #endregion
 
