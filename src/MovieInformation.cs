@@ -72,7 +72,7 @@ public class MovieInformation : MonoBehaviour {
         AddToFavBtn.gameObject.SetActive(true);
         RemoveToFavBtn.gameObject.SetActive(false);
         foreach (AvailableChannel ac in gameController.CurrentUserChannels.categories_Movie[0].availableChannel)
-            if (ac == gameController.currentAvailableChannel)
+            if (ac.stream_id == gameController.currentAvailableChannel.stream_id)
             {
                 AddToFavBtn.gameObject.SetActive(false);
                 RemoveToFavBtn.gameObject.SetActive(true);
@@ -230,12 +230,12 @@ public class MovieInformation : MonoBehaviour {
     }
     void RemoveToFav()
     {
-        gameController.CurrentUserChannels.categories_Movie[0].availableChannel.Remove(GameController.Instance.currentAvailableChannel);
+        gameController.CurrentUserChannels.categories_Movie[0].availableChannel.RemoveAll(o => o.stream_id == GameController.Instance.currentAvailableChannel.stream_id);
         Dictionary<string, ServerAPIDATA> dictChannel = DataHandler.GetChannelInfo();
         dictChannel[gameController.CurrentUserData.user_info.username + gameController.CurrentUserData.server_info.url] = gameController.CurrentUserChannels;
         DataHandler.SaveUsers_ChannelInfo(dictChannel);
         Dictionary<string, FAVDATA> dictData = DataHandler.GetFavInfo();
-        gameController.CurrentFavData.FavMovies.Remove(GameController.Instance.currentAvailableChannel);
+        gameController.CurrentFavData.FavMovies.RemoveAll(o => o.stream_id == GameController.Instance.currentAvailableChannel.stream_id);
         dictData[gameController.CurrentUserData.user_info.username + gameController.CurrentUserData.server_info.url] = gameController.CurrentFavData;
         DataHandler.SaveFav(dictData);
         AddToFavBtn.gameObject.SetActive(true);

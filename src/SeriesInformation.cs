@@ -56,7 +56,7 @@ public class SeriesInformation : MonoBehaviour {
     {
         AvailableChannel_Stream series = gameController.currentAvailableChannel_Stream;
         #region FAVOURITE
-        AddToFavBtn.gameObject.SetActive(!gameController.CurrentUserChannels.categories_SeriesStream[0].availableChannel_Stream.Contains(series));
+        AddToFavBtn.gameObject.SetActive(!gameController.CurrentUserChannels.categories_SeriesStream[0].availableChannel_Stream.Exists(o => o.series_id == series.series_id));
         RemoveToFavBtn.gameObject.SetActive(!AddToFavBtn.gameObject.activeSelf);
         #endregion
         #region DETAILS
@@ -104,12 +104,12 @@ public class SeriesInformation : MonoBehaviour {
     }
     void RemoveToFav()
     {
-        gameController.CurrentUserChannels.categories_SeriesStream[0].availableChannel_Stream.Remove(gameController.currentAvailableChannel_Stream);
+        gameController.CurrentUserChannels.categories_SeriesStream[0].availableChannel_Stream.RemoveAll(o => o.series_id == gameController.currentAvailableChannel_Stream.series_id);
         Dictionary<string, ServerAPIDATA> dictChannel = DataHandler.GetChannelInfo();
         dictChannel[gameController.CurrentUserData.user_info.username + gameController.CurrentUserData.server_info.url] = gameController.CurrentUserChannels;
         DataHandler.SaveUsers_ChannelInfo(dictChannel);
         Dictionary<string, FAVDATA> dictData = DataHandler.GetFavInfo();
-        gameController.CurrentFavData.FavSeries.Remove(gameController.currentAvailableChannel_Stream);
+        gameController.CurrentFavData.FavSeries.RemoveAll(o => o.series_id == gameController.currentAvailableChannel_Stream.series_id);
         dictData[gameController.CurrentUserData.user_info.username + gameController.CurrentUserData.server_info.url] = gameController.CurrentFavData;
         DataHandler.SaveFav(dictData);
 
