@@ -211,6 +211,9 @@ public static class Scene
         iptv.Parameters.itemPrefab = poster;
         row.objMoreButton.GetComponent<Button>().onClick.AddListener(row.OnMoreButtonClick);
         Child("MoreText", row.objMoreButton).AddComponent<Text>().text = "More";
+        Text gridNoRecord = Get<UIController>().GridNorecordFound;  // the grid's label, which no script sets: hidden at the start
+        gridNoRecord.text = "NO RECORD FOUND";
+        gridNoRecord.gameObject.SetActive(false);
         IPTVMovieItems items = Get<IPTVMovieItems>();
         UnityEngine.Events.UnityAction[] clicks = { items.OnClick1, items.OnClick2, items.OnClick3, items.OnClick4, items.OnClick5, items.OnClick6, items.OnClick7 };
         for (int i = 0; i < 7; i++)
