@@ -114,7 +114,7 @@ public class movieCategory : MonoBehaviour
             }
             else if (GameController.Instance.CurrentUserData.SortData.SortMovieGrid == "Ascending")
             {
-                mCategories.availableChannel = mCategories.availableChannel.OrderBy(o => o.stream_id).ToList();
+                mCategories.availableChannel = mCategories.availableChannel.OrderBy(o => o.name).ToList();
             }
             else if (GameController.Instance.CurrentUserData.SortData.SortMovieGrid == "Descending")
             {
@@ -140,7 +140,7 @@ public class movieCategory : MonoBehaviour
             else if (GameController.Instance.CurrentUserData.SortData.SortSeriesgrid == "Ascending")
             {
                 mCategories.availableChannel_Stream =
-                    mCategories.availableChannel_Stream.OrderBy(o => o.series_id).ToList();
+                    mCategories.availableChannel_Stream.OrderBy(o => o.name).ToList();
             }
             else if (GameController.Instance.CurrentUserData.SortData.SortSeriesgrid == "Descending")
             {

@@ -149,11 +149,13 @@ public class MovieTests
 
         session.Run("call ScreenHandler.ClearInputFieldGrid", "call ScreenHandler.ShowHideGridSearchBoxClearIcon", "call ScreenHandler.ShowHideGridSearchBox");
         Assert.Contains("(hidden)", session.Run("print GridNorecordFound"));
-        session.Run("call ScreenHandler.SortCategoryChannelsMoviesSeries Descending");
-        Assert.Contains("1. Zero Hour | Steel Horizon | Red Canyon | Last Signal", session.Run("show"));
+        session.Run("call ScreenHandler.SortCategoryChannelsMoviesSeries Ascending");
+        Assert.Contains("1. Blackout Run | Fast Lane | Harbor Strike | Iron Tide", session.Run("show"));
 
         session.Run("call ScreenHandler.BackFromGridPanel");
         Assert.Contains("panels: MovieList,", session.Until("1. Action | Steel Horizon | Red Canyon"));
+        session.Run("click More");
+        Assert.Contains("1. Blackout Run | Fast Lane | Harbor Strike | Iron Tide", session.Run("show"));
     }
 
     [Fact]
