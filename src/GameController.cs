@@ -953,6 +953,7 @@ public class GameController : MonoBehaviour
     #region MOVIERESUMEWATCH
     public void CallSaveRecentWatchOnBack()
     {
+        dblPlayedTimeBack = UMP_Mov.Position;
         if (ScreenHandlerInstance.strPanelHeading == "MOVIES")
         {
             SaveRecenltWatch(ScreenHandlerInstance.strPanelHeading, currentAvailableChannel.stream_id, dblPlayedTimeBack);
@@ -990,7 +991,7 @@ public class GameController : MonoBehaviour
 
 
 
-                GetComponent<SeriesInformation>().PlayButton.GetComponentInChildren<Text>().text = "Resume";
+                GetComponent<SeriesInformation>().PlayButton.GetComponentInChildren<Text>(true).text = "Resume";
             }
             else if (type == "MOVIES")
             {
