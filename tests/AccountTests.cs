@@ -7,23 +7,23 @@ public class AccountTests
     [Fact]
     public void StartShowsTheClientLoginAndQuitEnds()
     {
-        Assert.Contains("panels: ClientLoginPanel", Session.RunProgram("show", "call GameController.Quit"));
+        Assert.Contains("panels: ClientLoginPanel", UserRun.RunProgram("show", "call GameController.Quit"));
     }
 
     [Fact]
     public void ClientLoginDownloadsTheCataloguesAndRemembersTheUser()
     {
-        var session = new Session();
-        session.Run("set toggleCheckbox on");
-        session.LoginClient("demo", "demo123");
+        var user = new UserRun();
+        user.Run("set toggleCheckbox on");
+        user.LoginClient("demo", "demo123");
 
-        string seen = session.Until("Live, Movies and Series loaded successfully");
+        string seen = user.Until("Live, Movies and Series loaded successfully");
         Assert.Contains("DashBoardPanel", seen);
-        Assert.Contains("ParentalControlPanel", session.Until("loader: hidden"));
-        Assert.Contains("Logged In : Developer", session.Run("print Dasboard_LoggedInNicKNameTxt"));
-        Assert.Contains("Expiration", session.Run("print Dasboard_ExpDateTxt"));
+        Assert.Contains("ParentalControlPanel", user.Until("loader: hidden"));
+        Assert.Contains("Logged In : Developer", user.Run("print Dasboard_LoggedInNicKNameTxt"));
+        Assert.Contains("Expiration", user.Run("print Dasboard_ExpDateTxt"));
 
-        var restarted = new Session(true, session.Data);
+        var restarted = new UserRun(true, user.Data);
         Assert.Contains("demo123", restarted.Run("print ClientPassword_InputField"));
         Assert.Contains("demo", restarted.Run("print ClientUserName_InputField"));
     }
@@ -35,11 +35,11 @@ public class AccountTests
     [InlineData("banned", "banned123", "This account has been banned. Please contact your provider.")]
     public void ClientLoginErrorsShowTheirMessage(string username, string password, string message)
     {
-        var session = new Session();
-        session.LoginClient(username, password);
+        var user = new UserRun();
+        user.LoginClient(username, password);
 
-        Assert.Contains(message, session.Until("toast: "));
-        Assert.Contains("panels: ClientLoginPanel", session.Run("show"));
+        Assert.Contains(message, user.Until("toast: "));
+        Assert.Contains("panels: ClientLoginPanel", user.Run("show"));
     }
 
     [Fact]
@@ -49,9 +49,9 @@ public class AccountTests
         Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:1");
         try
         {
-            var session = new Session();
-            session.LoginClient("demo", "demo123");
-            Assert.Contains("refused", session.Until("toast: "), StringComparison.OrdinalIgnoreCase);
+            var user = new UserRun();
+            user.LoginClient("demo", "demo123");
+            Assert.Contains("refused", user.Until("toast: "), StringComparison.OrdinalIgnoreCase);
         }
         finally
         {
@@ -62,31 +62,31 @@ public class AccountTests
     [Fact]
     public void SecondLoginStartsFromTheSavedCatalogue()
     {
-        var session = Session.LoggedIn();
+        var user = UserRun.LoggedIn();
 
-        Assert.DoesNotContain("loaded successfully", session.Run("show"));
-        session.Run("call ScreenHandler.OpenCatergotyListPanel Live_Stream");
-        Assert.Contains("News | 3", session.Until("Adults | 2"));
+        Assert.DoesNotContain("loaded successfully", user.Run("show"));
+        user.Run("call ScreenHandler.OpenCatergotyListPanel Live_Stream");
+        Assert.Contains("News | 3", user.Until("Adults | 2"));
     }
 
     [Fact]
     public void PortalAddsLogsInAndDeletesUsers()
     {
-        var session = new Session(false);
-        session.Run("type NickName_InputField Home", "type Link_InputField 127.0.0.1:" + Session.Server.Port, "set LinkDropDown http",
+        var user = new UserRun(false);
+        user.Run("type NickName_InputField Home", "type Link_InputField 127.0.0.1:" + UserRun.Server.Port, "set LinkDropDown http",
             "type UserName_InputField demo", "type Password_InputField demo123", "call GameController.LoginUser");
-        Assert.Contains("User Added Successfully", session.Until("Username : demo"));
-        Assert.Contains("Home | URL : 127.0.0.1 | Username : demo | Created at", session.Run("show"));
+        Assert.Contains("User Added Successfully", user.Until("Username : demo"));
+        Assert.Contains("Home | URL : 127.0.0.1 | Username : demo | Created at", user.Run("show"));
 
-        session.Run("click Home");
-        Assert.Contains("DashBoardPanel", session.Until("Live, Movies and Series loaded successfully"));
-        Assert.Contains("Logged In : Home", session.Run("print Dasboard_LoggedInNicKNameTxt"));
+        user.Run("click Home");
+        Assert.Contains("DashBoardPanel", user.Until("Live, Movies and Series loaded successfully"));
+        Assert.Contains("Logged In : Home", user.Run("print Dasboard_LoggedInNicKNameTxt"));
 
-        session.Until("loader: hidden");
-        session.Run("call GameController.Logout");
-        session.Run("rclick Home", "call GameController.Delete");
-        string shown = session.Until("panels: loginPanel");
-        Assert.DoesNotContain("Username : demo", session.Run("show"));
+        user.Until("loader: hidden");
+        user.Run("call GameController.Logout");
+        user.Run("rclick Home", "call GameController.Delete");
+        string shown = user.Until("panels: loginPanel");
+        Assert.DoesNotContain("Username : demo", user.Run("show"));
     }
 
     [Fact]
@@ -95,19 +95,19 @@ public class AccountTests
         string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json");
         File.WriteAllText(data, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json")));
         ServerStandIn server = ServerStandIn.Start(0, data);
-        var session = new Session(false);
-        session.Run("type NickName_InputField Own", "type Link_InputField 127.0.0.1:" + server.Port, "set LinkDropDown http",
+        var user = new UserRun(false);
+        user.Run("type NickName_InputField Own", "type Link_InputField 127.0.0.1:" + server.Port, "set LinkDropDown http",
             "type UserName_InputField demo", "type Password_InputField demo123", "call GameController.LoginUser");
-        session.Until("Username : demo");
+        user.Until("Username : demo");
         server.Stop();
 
         File.WriteAllText(data, File.ReadAllText(data).Replace("\"Active\"", "\"Banned\""));
         server = ServerStandIn.Start(server.Port, data);
         try
         {
-            session.Run("click Own");
-            Assert.Contains("Welcome to the demo server", session.Until("toast: "));
-            Assert.Contains("panels: ManageUserPanel", session.Run("show"));
+            user.Run("click Own");
+            Assert.Contains("Welcome to the demo server", user.Until("toast: "));
+            Assert.Contains("panels: ManageUserPanel", user.Run("show"));
         }
         finally
         {
@@ -118,8 +118,8 @@ public class AccountTests
     [Fact]
     public void LogoutReturnsToTheClientLogin()
     {
-        var session = Session.LoggedIn();
-        session.Run("call GameController.Logout");
-        Assert.Contains("panels: ClientLoginPanel", session.Run("show"));
+        var user = UserRun.LoggedIn();
+        user.Run("call GameController.Logout");
+        Assert.Contains("panels: ClientLoginPanel", user.Run("show"));
     }
 }

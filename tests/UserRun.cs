@@ -6,7 +6,7 @@ using Xunit.Sdk;
 
 // The program as a user runs it: the example's scene and host, in a data folder of its own, against the
 // server stand-in started once in this process and reached through http_proxy.
-public sealed class Session
+public sealed class UserRun
 {
     public static readonly ServerStandIn Server = StartServer();
     static string savedLogin;
@@ -14,7 +14,7 @@ public sealed class Session
     public readonly Host Host;
     public readonly string Data = Path.Combine(Path.GetTempPath(), "iptv-tests-" + Guid.NewGuid().ToString("N"));
 
-    public Session(bool clientApp = true, string copyOf = null)
+    public UserRun(bool clientApp = true, string copyOf = null)
     {
         Directory.CreateDirectory(Data);
         if (copyOf != null)
@@ -81,20 +81,20 @@ public sealed class Session
         return Run("type ClientUserName_InputField " + username, "type ClientPassword_InputField " + password, "call GameController.LoginUser");
     }
 
-    // A client session of demo on the dashboard, started from the catalogue a first login saved.
-    public static Session LoggedIn()
+    // A client user of demo on the dashboard, started from the catalogue a first login saved.
+    public static UserRun LoggedIn()
     {
         if (savedLogin == null)
         {
-            var first = new Session();
+            var first = new UserRun();
             first.LoginClient("demo", "demo123");
             first.Until("Live, Movies and Series loaded successfully");
             savedLogin = first.Data;
         }
-        var session = new Session(true, savedLogin);
-        session.LoginClient("demo", "demo123");
-        session.Until("panels: DashBoardPanel");
-        session.Until("loader: hidden");
-        return session;
+        var user = new UserRun(true, savedLogin);
+        user.LoginClient("demo", "demo123");
+        user.Until("panels: DashBoardPanel");
+        user.Until("loader: hidden");
+        return user;
     }
 }
