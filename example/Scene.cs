@@ -17,7 +17,7 @@ public static class Scene
 {
     // Canvas children, in order ("Class.field" sets the class for the bare fields after it; "=Name" names
     // the object as the scripts find it with GameObject.Find). All start hidden: Start shows the first.
-    const string Panels = @"ScreenHandler.ClientLoginPanel loginPanel ManageUserPanel DashBoardPanel
+    const string Panels = @"ScreenHandler.ClientLoginPanel loginPanel DashBoardPanel ManageUserPanel
         CatergoryListPanel=CategoryList ChannelListPanel=ChannelList MovieListPanel=MovieList
         MovieListGridPanel=MovieListGrid MovieInfoPanel SeriesInfoPanel UserInfoPanel AboutUsPanel
         CatchupCatergoryListPanel CatchupChannelListPanel CatchupDateListPanel CatchupListPanel EpgPanel
@@ -119,7 +119,7 @@ public static class Scene
         Button VideoPanelChannel: LiveVideoPanel.VideoPanelChannelTemplate
         IPTVMovieItems: InfinityScrollView.itemTemplate
         Button: IPTVMovieItems.item1 item2 item3 item4 item5 item6 item7 movieCategory.objMoreButton VideoController.ToggleButtonVlc
-            Language.LiveTvBack Settings
+            Language.LiveTvBack Settings MovieBack Yes No RefreshYES RefreshNo DYes DNo ExYes ExNo
         ScrollRect: IPTVMovieInfinity.verticleScroll
         GridLayoutGroup: ScreenHandler.ManageUserList_Parent ChannelList_Parent ChannelListing_Parent Epg_Parent CatchupChannelList_Parent
             CatchupChannelListing_Parent CatchupDateListing_Parent CatchupListing_Parent
@@ -240,10 +240,26 @@ public static class Scene
         Get<MovieInformation>().play_Btn.onClick.AddListener(() => gc.CheckRecentWatch("MOVIES"));
         Get<SeriesInformation>().PlayButton.onClick.AddListener(() => gc.CheckRecentWatch("EPISODE"));
         lang.LiveTvBack.GetComponent<Button>().onClick.AddListener(() => { gc.UMP_Live.Stop(); gc.umpPlayerObj_Live.SetActive(false); });
+        lang.MovieBack.GetComponent<Button>().onClick.AddListener(() => { gc.CallSaveRecentWatchOnBack(); gc.UMP_Mov.Stop(); gc.umpPlayerObj_Mov.SetActive(false); });
+        GameObject catchupBack = Child("CatchupBack", gc.umpPlayerObj_Cat);   // the catch-up player's back button
+        Child("BackText", catchupBack).AddComponent<Text>().text = "BACK";
+        ((Button)Typed(catchupBack, typeof(Button))).onClick.AddListener(() => { gc.UMP_Cat.Stop(); gc.umpPlayerObj_Cat.SetActive(false); });
+        // The popups' buttons: Yes does what its popup asks; both close the popup and the menu it was opened from.
+        foreach (var (yes, no, action) in new (Text, Text, UnityEngine.Events.UnityAction)[] { (lang.Yes, lang.No, gc.Logout),
+            (lang.RefreshYES, lang.RefreshNo, gc.UpdateMovieLiveSeries), (lang.DYes, lang.DNo, gc.Delete), (lang.ExYes, lang.ExNo, gc.Quit) })
+        {
+            GameObject popup = yes.transform.parent.gameObject;
+            UnityEngine.Events.UnityAction close = () => { popup.SetActive(false); sh.Menu.SetActive(false); };
+            yes.GetComponent<Button>().onClick.AddListener(action);
+            yes.GetComponent<Button>().onClick.AddListener(close);
+            no.GetComponent<Button>().onClick.AddListener(close);
+        }
         lang.Settings.GetComponent<Button>().onClick.AddListener(() => { lang.LanuagePanel.SetActive(true); gc.IntStreamFormat(); ui.CheckParentalControlButton(); });
         ToggleGroup streamFormats = lang.LanuagePanel.AddComponent<ToggleGroup>();   // the stream formats are one choice of three
         foreach (string toggle in new[] { "StreamFormatToggle1", "StreamFormatToggle2", "StreamFormatToggle3" })
             ((Toggle)Value(gc, toggle)).group = streamFormats;
+        sh.SubtitleTemplate.GetComponent<Toggle>().group = sh.SubtitleList_Parent.gameObject.AddComponent<ToggleGroup>();   // a track list is one choice
+        sh.AudioTemplate.GetComponent<Toggle>().group = sh.AudioList_Parent.gameObject.AddComponent<ToggleGroup>();
         Options[lang.LanguageSlider] = Languages;
         Options[(Dropdown)Value(ui, "LinkDropDown")] = new[] { "http", "https" };
         Options[ui.multiDnsDropdown] = new[] { "Server 1", "Server 2" };

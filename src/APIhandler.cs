@@ -649,7 +649,7 @@ public class APIhandler : MonoBehaviour
             var favMovie = GameController.Instance.CurrentUserChannels.available_channele_Movie.Find(x => x.stream_id == GameController.Instance.CurrentFavData.FavMovies[i].stream_id);
             if (favMovie != null)
             {
-                GameController.Instance.CurrentUserChannels.categories_Movie[0].availableChannel.Add(GameController.Instance.CurrentFavData.FavMovies[i]);
+                GameController.Instance.CurrentUserChannels.categories_Movie[0].availableChannel.Add(favMovie);
             }
             else
             {
@@ -663,7 +663,7 @@ public class APIhandler : MonoBehaviour
             var favSeries = GameController.Instance.CurrentUserChannels.available_channels_SeriesStream.Find(x => x.series_id == GameController.Instance.CurrentFavData.FavSeries[i].series_id);
             if (favSeries != null)
             {
-                GameController.Instance.CurrentUserChannels.categories_SeriesStream[0].availableChannel_Stream.Add(GameController.Instance.CurrentFavData.FavSeries[i]);
+                GameController.Instance.CurrentUserChannels.categories_SeriesStream[0].availableChannel_Stream.Add(favSeries);
             }
             else
             {
@@ -1062,6 +1062,8 @@ public class APIhandler : MonoBehaviour
             {
                 ErrorManager.Instance.showError(www.error);
                 Debug.Log(www.error);
+                Loader.Instance.Loaderdeactivation();
+                GetComponent<Language>().LoaderText.text = GameController.Instance.LoaderOldText;
             }
         }
     }

@@ -36,6 +36,7 @@ public class CateegoryTemplate : MonoBehaviour
 	{
 		GameController.Instance.channelIndex = GameController.Instance.CurrentCategories.availableChannel.IndexOf(mChannel);
 		GameController.Instance.currentAvailableChannel = mChannel;
+		GameController.Instance.UIControllerInstance.VideoPanelSearch_Text.text = null;
 		GameController.Instance.umpPlayerObj_Live.SetActive(true);
 		LiveVideoPanel.Instance.Init(mChannel).GetComponent<Button>().onClick.Invoke();
 	}

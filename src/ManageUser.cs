@@ -39,7 +39,6 @@ public class ManageUser : MonoBehaviour, IPointerClickHandler // Login btn
             if (string.IsNullOrEmpty(www.error))
             {
                 GameController.Instance.APIhandlerInstance.logininfo = JsonUtility.FromJson<USERDATA>(www.text);
-                DataHandler.GetUsersdata()[GameController.Instance.APIhandlerInstance.logininfo.user_info.username + GameController.Instance.APIhandlerInstance.logininfo.server_info.url].user_info.exp_date = GameController.Instance.APIhandlerInstance.logininfo.user_info.exp_date;
 
 
 
@@ -61,6 +60,9 @@ public class ManageUser : MonoBehaviour, IPointerClickHandler // Login btn
                 }
                 else
                 {
+                    var dicUserData = DataHandler.GetUsersdata();
+                    dicUserData[userdata.user_info.username + userdata.server_info.url].user_info.exp_date = GameController.Instance.APIhandlerInstance.logininfo.user_info.exp_date;
+                    DataHandler.SaveUsersdata(dicUserData);
                     GameController.Instance.GetChannels(userdata.user_info.username + userdata.server_info.url, CreateURL(), false);
                 }
             }

@@ -246,6 +246,7 @@ public class ScreenHandler : MonoBehaviour
         GameController.Instance.umpPlayerObj_Live.SetActive(false);
         GameController.Instance.UIControllerInstance.objMovieSearch_InputField.SetActive(false);
         MovieListGridPanel.SetActive(false);
+        GameController.Instance.blnMore = false;
         DashBoardPanel.SetActive(true);
     }
 
@@ -2231,6 +2232,7 @@ public class ScreenHandler : MonoBehaviour
         else
         {
             GameController.Instance.ScreenHandlerInstance.MovieListGridPanel.SetActive(false);
+            GameController.Instance.blnMore = false;
 
             if (strPanelHeading == "SERIES" || (strPanelHeading == "EPISODE" && !blnEpisode))
             {

@@ -83,31 +83,32 @@ public class AccountTests
         Assert.Contains("Logged In : Home", user.Run("print Dasboard_LoggedInNicKNameTxt"));
 
         user.Until("loader: hidden");
-        user.Run("call GameController.Logout");
-        user.Run("rclick Home", "call GameController.Delete");
-        string shown = user.Until("panels: loginPanel");
+        user.Run("call ScreenHandler.ShowHideMenu", "set menuDropDown 3", "click YES");
+        string shown = user.Run("show");
+        Assert.Contains("panels: DashBoardPanel, ManageUserPanel", shown);
+        Assert.DoesNotContain("MenuPanel", shown);
+        user.Run("rclick Home", "click YES");
+        user.Until("panels: loginPanel");
         Assert.DoesNotContain("Username : demo", user.Run("show"));
     }
 
-    [Fact]
-    public void PortalUserWhoseLoginNowFailsShowsTheServerMessage()
+    // A portal user is added on a server of its own, whose data then changes from was to now; then the user clicks it.
+    static string PortalUserClickedAfterAChange(UserRun user, string was, string now, string awaited)
     {
         string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json");
         File.WriteAllText(data, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json")));
         ServerStandIn server = ServerStandIn.Start(0, data);
-        var user = new UserRun(false);
         user.Run("type NickName_InputField Own", "type Link_InputField 127.0.0.1:" + server.Port, "set LinkDropDown http",
             "type UserName_InputField demo", "type Password_InputField demo123", "call GameController.LoginUser");
         user.Until("Username : demo");
         server.Stop();
 
-        File.WriteAllText(data, File.ReadAllText(data).Replace("\"Active\"", "\"Banned\""));
+        File.WriteAllText(data, File.ReadAllText(data).Replace(was, now));
         server = ServerStandIn.Start(server.Port, data);
         try
         {
             user.Run("click Own");
-            Assert.Contains("Welcome to the demo server", user.Until("toast: "));
-            Assert.Contains("panels: ManageUserPanel", user.Run("show"));
+            return user.Until(awaited);
         }
         finally
         {
@@ -115,11 +116,33 @@ public class AccountTests
         }
     }
 
+    [Theory]
+    [InlineData("\"Active\"", "\"Banned\"", "Welcome to the demo server")]
+    [InlineData("\"demo123\"", "\"changed\"", "Invalid Username or Password ! please try again")]
+    public void PortalUserWhoseLoginNowFailsShowsTheError(string was, string now, string message)
+    {
+        var user = new UserRun(false);
+        Assert.Contains(message, PortalUserClickedAfterAChange(user, was, now, "toast: "));
+        Assert.Contains("panels: ManageUserPanel", user.Run("show"));
+    }
+
+    [Fact]
+    public void PortalUserRenewedByTheServerShowsTheNewExpiry()
+    {
+        var user = new UserRun(false);
+        PortalUserClickedAfterAChange(user, "2035-12-31", "2040-06-30", "Live, Movies and Series loaded successfully");
+        Assert.Contains("June 30,2040", user.Run("print Dasboard_ExpDateTxt"));
+        user.Run("call ScreenHandler.UserInfo");
+        Assert.Contains("June 30,2040", user.Run("print ExpiryDate"));
+    }
+
     [Fact]
     public void LogoutReturnsToTheClientLogin()
     {
         var user = UserRun.LoggedIn();
-        user.Run("call GameController.Logout");
-        Assert.Contains("panels: ClientLoginPanel", user.Run("show"));
+        user.Run("call ScreenHandler.ShowHideMenu", "set menuDropDown 3", "click YES");
+        string shown = user.Run("show");
+        Assert.Contains("panels: ClientLoginPanel", shown);
+        Assert.DoesNotContain("LogoutPopupPanel", shown);
     }
 }

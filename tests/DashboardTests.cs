@@ -75,9 +75,11 @@ public class DashboardTests
     }
 
     [Fact]
-    public void EscapeAsksToExitAndCloseApplicationEnds()
+    public void EscapeAsksToExitNoClosesAndYesEnds()
     {
-        Assert.Contains("panels: ClientLoginPanel, ExitPopup", UserRun.RunProgram("key Escape", "show", "call GameController.CloseApplication"));
+        string shown = UserRun.RunProgram("key Escape", "show", "click NO", "show", "key Escape", "click YES").Replace("\r", "");
+        Assert.Contains("panels: ClientLoginPanel, ExitPopup\n", shown);
+        Assert.Contains("> click NO\n> show\npanels: ClientLoginPanel\n", shown);
     }
 
     [Fact]
@@ -206,7 +208,9 @@ public class DashboardTests
     public void RefreshDownloadsAllDataAgain()
     {
         var user = UserRun.LoggedIn();
-        Assert.Contains("loader: shown", user.Run("call GameController.UpdateMovieLiveSeries", "show"));
+        string shown = user.Run("call ScreenHandler.ShowHideMenu", "set menuDropDown 1", "click YES", "show");
+        Assert.Contains("loader: shown", shown);
+        Assert.DoesNotContain("MenuPanel", shown);
         user.Until("Live, Movies and Series loaded successfully");
         user.Until("loader: hidden");
         user.Run("call ScreenHandler.OpenCatergotyListPanel Live_Stream");

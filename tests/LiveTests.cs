@@ -127,6 +127,15 @@ public class LiveTests
     }
 
     [Fact]
+    public void AChannelPickedAfterAPlayersSearchPlays()
+    {
+        var user = Playing("City Report");
+        user.Run("type VideoPanelSearch_Text city", "call UIController.SearchVideoPanelChannels", "click BACK", "click World News 24 1");
+        Assert.Contains("/101 (playing)", user.Run("show"));
+        Assert.Contains("1. World News 24 [disabled]", user.Run("show"));
+    }
+
+    [Fact]
     public void FullScreenEscapeMuteAndPlayPause()
     {
         var user = Playing("City Report");
@@ -176,6 +185,30 @@ public class LiveTests
         again.Until("loader: hidden");
         Assert.Contains("UPDATE EPG", again.Run("print EpgRefreshTextDashbord"));
         Assert.NotEmpty(Game.CurrentEPGData.epgProgramme);
+    }
+
+    [Fact]
+    public void InstallEpgWithoutServerShowsTheErrorAndHidesTheLoader()
+    {
+        var user = new UserRun();
+        ServerStandIn server = ServerStandIn.Start(0);          // the account's server, gone once logged in
+        string proxy = Environment.GetEnvironmentVariable("http_proxy");
+        Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + server.Port);
+        try
+        {
+            user.LoginClient("demo", "demo123");
+            user.Until("Live, Movies and Series loaded successfully");
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("http_proxy", proxy);
+            server.Stop();
+        }
+        user.Until("loader: hidden");
+
+        user.Run("call APIhandler.InstallEPG");
+        user.Until("refused");
+        Assert.Contains("loader: hidden", user.Run("show"));
     }
 
     [Fact]
@@ -241,5 +274,8 @@ public class LiveTests
         Assert.True(Game.funscreen_Cat);
         user.Run("key Escape");
         Assert.False(Game.funscreen_Cat);
+        string shown = user.Run("click BACK", "show");
+        Assert.DoesNotContain("umpPlayerObj_Cat", shown);
+        Assert.Contains("/101.ts (stopped)", shown);
     }
 }

@@ -159,6 +159,23 @@ public class MovieTests
     }
 
     [Fact]
+    public void InfoOpenedFromARowAfterTheGridGoesBackToTheRows()
+    {
+        var user = MovieRows();
+        user.Run("click More", "click Fast Lane");
+        user.Until("panels: MovieInfoPanel");
+        user.Run("call ScreenHandler.BackFromInfoPanel");
+        Assert.Contains("MovieListGrid", user.Run("show"));
+        user.Run("call ScreenHandler.BackFromGridPanel");
+        user.Until("1. Action | Steel Horizon");
+
+        user.Run("click Zero Hour");
+        user.Until("panels: MovieInfoPanel");
+        user.Run("call ScreenHandler.BackFromInfoPanel");
+        Assert.DoesNotContain("MovieListGrid", user.Until("1. Action | Steel Horizon"));
+    }
+
+    [Fact]
     public void PosterOpensTheMovieInfo()
     {
         var user = MovieInfo("Zero Hour");
@@ -198,6 +215,21 @@ public class MovieTests
     }
 
     [Fact]
+    public void FavouriteMoviePlayedAfterARefreshHasItsNeighbours()
+    {
+        var user = MovieInfo("Zero Hour");
+        user.Run("click AddToFavBtn");
+        RefreshedMovieRows(user, "1. FAVOURITES | Zero Hour");
+        user.Run("click Zero Hour 1");
+        user.Until("panels: MovieInfoPanel");
+        user.Run("click play_Btn");
+        user.Until(Address("movie", "1003.mp4"));
+
+        user.Run("call GameController.PlayNextVideo");
+        user.Until(Address("movie", "1004.mp4"));
+    }
+
+    [Fact]
     public void PlayPlaysTheMovieAndNextAndPreviousItsNeighbours()
     {
         var user = PlayingZeroHour();
@@ -217,7 +249,9 @@ public class MovieTests
         var user = PlayingZeroHour();
         user.Run("wait 2");
         float played = Player.Position;
-        user.Run("call GameController.CallSaveRecentWatchOnBack");
+        string shown = user.Run("click BACK", "show");
+        Assert.DoesNotContain("VideoPanel_movie_UMP", shown);
+        Assert.Contains("1003.mp4 (stopped)", shown);
 
         user.Run("click play_Btn");
         Assert.Contains("objResumePopup", user.Run("show"));
@@ -271,7 +305,7 @@ public class MovieTests
         float played = Player.Position;
         Assert.Contains(Address("series", "50112.mkv"), user.Run("call GameController.PlayPreviousVideo"));
 
-        user.Run("click Dry Dock");
+        user.Run("click BACK", "click Dry Dock");
         Assert.Contains("objResumePopup", user.Run("show"));
         Assert.Contains("Dry Dock", user.Run("print PopupMovieText"));
         Assert.Contains(Address("series", "50113.mkv"), user.Run("call GameController.SetRecentWatchTime 1"));
@@ -296,8 +330,9 @@ public class MovieTests
         string shown = user.Run("show").Replace("\r", "");
         Assert.Contains("list SubtitleList_Parent:\n  1. Disable\n  2. Track 1\nlist AudioList_Parent:\n  1. Disable\n  2. Track 1\n", shown);
 
-        user.Run("click Track 1 1");
+        user.Run("click Track 1 1", "click Disable 1", "click Track 1 1");
         Assert.Equal("Track 1", Player.SpuTrack.Name);
+        Assert.Contains("1. Disable\n  2. Track 1 [on]\nlist AudioList_Parent", user.Run("show").Replace("\r", ""));
         user.Run("click Disable 2");
         Assert.Equal("Disable", Player.AudioTrack.Name);
     }
