@@ -46,7 +46,7 @@ public class APIhandler : MonoBehaviour
         BaseURL = link;
 
         {
-            string url = BaseURL + "/" + loginApi + "username=" + userName + "&password=" + userPassword;
+            string url = BaseURL + "/" + loginApi + "username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(userPassword);
 
             using (WWW www = new WWW(url))
             {
@@ -199,12 +199,12 @@ public class APIhandler : MonoBehaviour
         WWWForm form = new WWWForm();
         BaseURL = baseUrl;
 
-        string url_live_categories = BaseURL + "/" + channelApi + "username=" + userName + "&password=" + userPassword + live_categories;
-        string url_movie_categories = BaseURL + "/" + channelApi + "username=" + userName + "&password=" + userPassword + movie_categories;
-        string url_series_categories = BaseURL + "/" + channelApi + "username=" + userName + "&password=" + userPassword + series_categories;
-        string url_live_Stream = BaseURL + "/" + channelApi + "username=" + userName + "&password=" + userPassword + live_StreamAPI;
-        string url_movie_Stream = BaseURL + "/" + channelApi + "username=" + userName + "&password=" + userPassword + movie_StreamAPI;
-        string url_series_Stream = BaseURL + "/" + channelApi + "username=" + userName + "&password=" + userPassword + series_StreamAPI;
+        string url_live_categories = BaseURL + "/" + channelApi + "username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(userPassword) + live_categories;
+        string url_movie_categories = BaseURL + "/" + channelApi + "username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(userPassword) + movie_categories;
+        string url_series_categories = BaseURL + "/" + channelApi + "username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(userPassword) + series_categories;
+        string url_live_Stream = BaseURL + "/" + channelApi + "username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(userPassword) + live_StreamAPI;
+        string url_movie_Stream = BaseURL + "/" + channelApi + "username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(userPassword) + movie_StreamAPI;
+        string url_series_Stream = BaseURL + "/" + channelApi + "username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(userPassword) + series_StreamAPI;
 
         using (UnityWebRequest www = UnityWebRequest.Get(url_live_Stream))
         {
@@ -230,7 +230,7 @@ public class APIhandler : MonoBehaviour
                 else
                 {
                     byte[] stream = Decompress(www.downloadHandler.data);
-                    string data = System.Text.Encoding.ASCII.GetString(stream);
+                    string data = System.Text.Encoding.UTF8.GetString(stream);
 
                     StartCoroutine(Processjson_ServerAPI(data, "Live_Stream"));
                 }
@@ -261,7 +261,7 @@ public class APIhandler : MonoBehaviour
                 else
                 {
                     byte[] stream = Decompress(www.downloadHandler.data);
-                    string data = System.Text.Encoding.ASCII.GetString(stream);
+                    string data = System.Text.Encoding.UTF8.GetString(stream);
 
                     StartCoroutine(Processjson_ServerAPI(data, "Movie_Stream"));
                 }
@@ -291,7 +291,7 @@ public class APIhandler : MonoBehaviour
                 else
                 {
                     byte[] stream = Decompress(www.downloadHandler.data);
-                    string data = System.Text.Encoding.ASCII.GetString(stream);
+                    string data = System.Text.Encoding.UTF8.GetString(stream);
 
                     StartCoroutine(Processjson_ServerAPI(data, "Series_Stream"));
                 }
@@ -321,7 +321,7 @@ public class APIhandler : MonoBehaviour
                 else
                 {
                     byte[] stream = Decompress(www.downloadHandler.data);
-                    string data = System.Text.Encoding.ASCII.GetString(stream);
+                    string data = System.Text.Encoding.UTF8.GetString(stream);
 
                     StartCoroutine(Processjson_ServerAPI(data, "Live_Cat"));
                 }
@@ -351,7 +351,7 @@ public class APIhandler : MonoBehaviour
                 else
                 {
                     byte[] stream = Decompress(www.downloadHandler.data);
-                    string data = System.Text.Encoding.ASCII.GetString(stream);
+                    string data = System.Text.Encoding.UTF8.GetString(stream);
 
                     StartCoroutine(Processjson_ServerAPI(data, "Movie_Cat"));
                 }
@@ -381,7 +381,7 @@ public class APIhandler : MonoBehaviour
                 else
                 {
                     byte[] stream = Decompress(www.downloadHandler.data);
-                    string data = System.Text.Encoding.ASCII.GetString(stream);
+                    string data = System.Text.Encoding.UTF8.GetString(stream);
 
                     StartCoroutine(Processjson_ServerAPI(data, "Series_Cat"));
                 }
@@ -714,7 +714,7 @@ public class APIhandler : MonoBehaviour
         WWWForm form = new WWWForm();
 
         var BaseUR = CreateURL();
-        string url = BaseUR + "/" + loginApi + "username=" + GameController.Instance.CurrentUserData.user_info.username + "&password=" + GameController.Instance.CurrentUserData.user_info.password + "&action=get_vod_info&vod_id=" + streamId;
+        string url = BaseUR + "/" + loginApi + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "&action=get_vod_info&vod_id=" + streamId;
 
         using (UnityWebRequest www = UnityWebRequest.Get(url))
         {
@@ -736,7 +736,7 @@ public class APIhandler : MonoBehaviour
                 else
                 {
                     byte[] stream = Decompress(www.downloadHandler.data);
-                    string data = System.Text.Encoding.ASCII.GetString(stream);
+                    string data = System.Text.Encoding.UTF8.GetString(stream);
 
                     Processjson_MovieInfo(data);
                 }
@@ -764,7 +764,7 @@ public class APIhandler : MonoBehaviour
         WWWForm form = new WWWForm();
 
         var BaseUR = CreateURL();
-        string url = BaseUR + "/" + loginApi + "username=" + GameController.Instance.CurrentUserData.user_info.username + "&password=" + GameController.Instance.CurrentUserData.user_info.password + Series_EpisodeAPI + seriesID;
+        string url = BaseUR + "/" + loginApi + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + Series_EpisodeAPI + seriesID;
 
         using (UnityWebRequest www = UnityWebRequest.Get(url))
         {
@@ -785,7 +785,7 @@ public class APIhandler : MonoBehaviour
                 else
                 {
                     byte[] stream = Decompress(www.downloadHandler.data);
-                    string data = System.Text.Encoding.ASCII.GetString(stream);
+                    string data = System.Text.Encoding.UTF8.GetString(stream);
 
                     Processjson_SeriesEpisode(data);
                 }
@@ -973,10 +973,10 @@ public class APIhandler : MonoBehaviour
     private string CreateLiveVideoURL(string streamID, string api, string extension)
     {
         if (GameController.Instance.CurrentUserData.server_info.server_protocol == "http")
-            return "http://" + GameController.Instance.CurrentUserData.server_info.url + ":" + GameController.Instance.CurrentUserData.server_info.port + "/" + api + "/" + GameController.Instance.CurrentUserData.user_info.username + "/" + GameController.Instance.CurrentUserData.user_info.password + "/" + streamID + "." + extension;
+            return "http://" + GameController.Instance.CurrentUserData.server_info.url + ":" + GameController.Instance.CurrentUserData.server_info.port + "/" + api + "/" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "/" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "/" + streamID + "." + extension;
 
         else
-            return "https://" + GameController.Instance.CurrentUserData.server_info.url + ":" + GameController.Instance.CurrentUserData.server_info.port + "/" + api + "/" + GameController.Instance.CurrentUserData.user_info.username + "/" + GameController.Instance.CurrentUserData.user_info.password + "/" + streamID + "." + extension;
+            return "https://" + GameController.Instance.CurrentUserData.server_info.url + ":" + GameController.Instance.CurrentUserData.server_info.port + "/" + api + "/" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "/" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "/" + streamID + "." + extension;
     }
     private string CreateClientUrl()
     {
@@ -1046,7 +1046,7 @@ public class APIhandler : MonoBehaviour
         WWWForm form = new WWWForm();
 
         var BaseUR = CreateURL();
-        string url_EPG = BaseUR + "/" + EPG_Api + "username=" + GameController.Instance.CurrentUserData.user_info.username + "&password=" + GameController.Instance.CurrentUserData.user_info.password;
+        string url_EPG = BaseUR + "/" + EPG_Api + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password);
 
 
 
@@ -1096,9 +1096,9 @@ public class APIhandler : MonoBehaviour
 
                     NewProgram.stop = prgList[i].SelectSingleNode(@"@stop").Value;
 
-                    NewProgram.title = prgList[i].SelectSingleNode(@"title").InnerText;
+                    NewProgram.title = prgList[i].SelectSingleNode(@"title")?.InnerText ?? "";
 
-                    NewProgram.desc = prgList[i].SelectSingleNode(@"desc").InnerText;
+                    NewProgram.desc = prgList[i].SelectSingleNode(@"desc")?.InnerText ?? "";
 
                     GameController.Instance.CurrentEPGData.epgProgramme.Add(NewProgram);
                 }
@@ -1150,7 +1150,7 @@ public class APIhandler : MonoBehaviour
         WWWForm form = new WWWForm();
 
         var BaseUR = CreateURL();
-        string url_Catchup = BaseUR + "/player_api.php?username=" + GameController.Instance.CurrentUserData.user_info.username + "&password=" + GameController.Instance.CurrentUserData.user_info.password + "&action=get_simple_data_table&stream_id=" + streamid;
+        string url_Catchup = BaseUR + "/player_api.php?username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "&action=get_simple_data_table&stream_id=" + streamid;
 
         using (WWW www = new WWW(url_Catchup))
         {

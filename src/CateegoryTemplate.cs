@@ -79,7 +79,7 @@ public class CateegoryTemplate : MonoBehaviour
 	{
 		DateTime start = Convert.ToDateTime(mCatchup.start);
 		int duration = (int)(Convert.ToDateTime(mCatchup.end) - start).TotalMinutes;
-		string timeshift = "/timeshift/" + GameController.Instance.CurrentUserData.user_info.username + "/" + GameController.Instance.CurrentUserData.user_info.password + "/" + duration + "/" + start.ToString("yyyy-MM-dd:HH-mm") + "/" + mStreamid + ".ts";
+		string timeshift = "/timeshift/" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "/" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "/" + duration + "/" + start.ToString("yyyy-MM-dd:HH-mm") + "/" + mStreamid + ".ts";
 
 		if (GameController.Instance.CurrentUserData.server_info.server_protocol == "http")
 			return "http://" + GameController.Instance.CurrentUserData.server_info.url + ":" + GameController.Instance.CurrentUserData.server_info.port + timeshift;

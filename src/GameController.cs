@@ -969,6 +969,10 @@ public class GameController : MonoBehaviour
         if (playeTime > 0)
         {
             Dictionary<string, FAVDATA> userdata = DataHandler.GetFavInfo();
+            if (!userdata.ContainsKey(CurrentUserData.user_info.username + CurrentUserData.server_info.url))
+            {
+                userdata[CurrentUserData.user_info.username + CurrentUserData.server_info.url] = CurrentFavData;
+            }
 
             if (type == "EPISODE")
             {
@@ -1021,6 +1025,10 @@ public class GameController : MonoBehaviour
     public void CheckRecentWatch(string type)
     {
         CurrentFavData = DataHandler.GetFavData(CurrentUserData.user_info.username + CurrentUserData.server_info.url);
+        if (CurrentFavData == null)
+        {
+            CurrentFavData = NullFavData;
+        }
 
         if (type == "MOVIES")
         {

@@ -29,8 +29,8 @@ public class ManageUser : MonoBehaviour, IPointerClickHandler // Login btn
 
 
         string conStr = userdata.server_info.server_protocol + "://" + userdata.server_info.url + ":" + userdata.server_info.port + "/" + GameController.Instance.APIhandlerInstance.loginApi +
-                      "username=" + userdata.user_info.username +
-                      "&password=" + userdata.user_info.password;
+                      "username=" + Uri.EscapeDataString(userdata.user_info.username) +
+                      "&password=" + Uri.EscapeDataString(userdata.user_info.password);
         
         using (WWW www = new WWW(conStr))
         {

@@ -56,6 +56,7 @@ public class ScreenHandler : MonoBehaviour
     public GameObject ChannelLISTTemplate;
     public Transform ChannelListing_Parent;
     public GameObject channelList_Text;
+    Coroutine channelListCoroutine;
     [SerializeField] public GameObject NoRecordFoundPlayer;
     #endregion
     #region MovieList
@@ -296,13 +297,15 @@ public class ScreenHandler : MonoBehaviour
         {
             GameController.Instance.UIControllerInstance.objChannelSearchBoxClear.SetActive(false);
         }
-        StartCoroutine(CreateChannelList(GameController.Instance.CurrentCategories));
+        if (channelListCoroutine != null) StopCoroutine(channelListCoroutine);
+        channelListCoroutine = StartCoroutine(CreateChannelList(GameController.Instance.CurrentCategories));
     }
     public void ClearInputFieldChannel()
     {
         GameController.Instance.UIControllerInstance.ChannelSearch_InputField.text = null;
         GameController.Instance.UIControllerInstance.ChannelSearch_InputField.ActivateInputField();
-        StartCoroutine(CreateChannelList(GameController.Instance.CurrentCategories));
+        if (channelListCoroutine != null) StopCoroutine(channelListCoroutine);
+        channelListCoroutine = StartCoroutine(CreateChannelList(GameController.Instance.CurrentCategories));
     }
     public void ShowHideChannelSearchBox()
     {
@@ -1071,10 +1074,10 @@ public class ScreenHandler : MonoBehaviour
                 }
                 else
                 {
-                    GameObject obj = Instantiate(ChannelTemplate, ChannelList_Parent);
-                    obj.transform.localScale = Vector3.one;
                     if (GameController.Instance.CurrentUserChannels.categories_Movie[x].availableChannel.Count > 0)
                     {
+                        GameObject obj = Instantiate(ChannelTemplate, ChannelList_Parent);
+                        obj.transform.localScale = Vector3.one;
                         obj.GetComponent<Categorys>().Init(GameController.Instance.CurrentUserChannels.categories_Movie[x].category_name,
                           GameController.Instance.CurrentUserChannels.categories_Movie[x].availableChannel.Count.ToString(),
                           GameController.Instance.CurrentUserChannels.categories_Movie[x], "Movie");
@@ -1126,7 +1129,8 @@ public class ScreenHandler : MonoBehaviour
     public void OpenChannelListPanel(Categories catergory)
     {
         Loader.Instance.LoaderActivation();
-        StartCoroutine(CreateChannelList(catergory));
+        if (channelListCoroutine != null) StopCoroutine(channelListCoroutine);
+        channelListCoroutine = StartCoroutine(CreateChannelList(catergory));
     }
 
     IEnumerator CreateChannelList(Categories catergory)
@@ -1147,21 +1151,24 @@ public class ScreenHandler : MonoBehaviour
             GetComponent<UIController>().SetLiveChannelHeading("<size=50>" + GameController.Instance.LiveTvHeading + " |</size> " + GameController.Instance.CurrentCategories.category_name);
         }
 
-        if (GameController.Instance.CurrentUserData.SortData.SortChannels == "Default")
+        if (catergory != null)
         {
-            catergory.availableChannel = GameController.Instance.Default_availableChannel;
-        }
-        else if (GameController.Instance.CurrentUserData.SortData.SortChannels == "Ascending")
-        {
-            catergory.availableChannel = GameController.Instance.CurrentCategories.availableChannel.OrderBy(o => o.name).ToList();
-        }
-        else if (GameController.Instance.CurrentUserData.SortData.SortChannels == "Descending")
-        {
-            catergory.availableChannel = GameController.Instance.CurrentCategories.availableChannel.OrderByDescending(o => o.name).ToList();
-        }
-        else if (GameController.Instance.CurrentUserData.SortData.SortChannels == "TopAdded")
-        {
-            catergory.availableChannel = GameController.Instance.CurrentCategories.availableChannel.OrderByDescending(o => o.added).ToList();
+            if (GameController.Instance.CurrentUserData.SortData.SortChannels == "Default")
+            {
+                catergory.availableChannel = GameController.Instance.Default_availableChannel;
+            }
+            else if (GameController.Instance.CurrentUserData.SortData.SortChannels == "Ascending")
+            {
+                catergory.availableChannel = GameController.Instance.CurrentCategories.availableChannel.OrderBy(o => o.name).ToList();
+            }
+            else if (GameController.Instance.CurrentUserData.SortData.SortChannels == "Descending")
+            {
+                catergory.availableChannel = GameController.Instance.CurrentCategories.availableChannel.OrderByDescending(o => o.name).ToList();
+            }
+            else if (GameController.Instance.CurrentUserData.SortData.SortChannels == "TopAdded")
+            {
+                catergory.availableChannel = GameController.Instance.CurrentCategories.availableChannel.OrderByDescending(o => o.added).ToList();
+            }
         }
         if (catergory != null)
         {
@@ -1923,7 +1930,7 @@ public class ScreenHandler : MonoBehaviour
         {
             EpgRecordNotFound.SetActive(false);
             ObjEpgInstall.SetActive(false);
-            TimeSpan ts = new TimeSpan(int.Parse(GameController.Instance.EpgPrograme[0].start.Split(' ')[1].Substring(0, 3)), int.Parse(GameController.Instance.EpgPrograme[0].start.Split(' ')[1].Substring(3, 2)), 00);
+            TimeSpan ts = new TimeSpan(int.Parse(GameController.Instance.EpgPrograme[0].start.Split(' ')[1].Substring(0, 3)), int.Parse(GameController.Instance.EpgPrograme[0].start.Split(' ')[1].Substring(0, 1) + GameController.Instance.EpgPrograme[0].start.Split(' ')[1].Substring(3, 2)), 00);
 
             for (int i = 0; i < GameController.Instance.EpgPrograme.Count; i++)
             {
@@ -2092,11 +2099,11 @@ public class ScreenHandler : MonoBehaviour
         {
             if (CatchupChannel.Count == 0)
             {
-                channelList_Text.SetActive(true);
+                CatchupchannelList_Text.SetActive(true);
             }
             else
             {
-                channelList_Text.SetActive(false);
+                CatchupchannelList_Text.SetActive(false);
             }
             for (int i = 0; i < CatchupChannel.Count; i++)
             {
@@ -2167,11 +2174,11 @@ public class ScreenHandler : MonoBehaviour
 
         if (CatchupChannel.Count == 0)
         {
-            channelList_Text.SetActive(true);
+            CatchupList_Text.SetActive(true);
         }
         else
         {
-            channelList_Text.SetActive(false);
+            CatchupList_Text.SetActive(false);
         }
 
 

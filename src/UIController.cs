@@ -249,6 +249,7 @@ public class UIController : MonoBehaviour
     }
 
     public void InvokeToolPnael() {
+        CancelInvoke("DisblePlayerToolPanel");
         InvokeRepeating("DisblePlayerToolPanel", 0f, 1f);
         intC = 0;
     }
@@ -480,7 +481,7 @@ public class UIController : MonoBehaviour
             ErrorManager.Instance.showError("Password and confirm password are mismatched!");
             return;
         }
-        PlayerPrefs.SetString(GameController.Instance.CurrentUserData.user_info.username + GameController.Instance.CurrentUserData.server_info.url, inputPatentalPass.text);
+        PlayerPrefs.SetString(GameController.Instance.CurrentUserData.user_info.username + GameController.Instance.CurrentUserData.server_info.url, inputPatentalPass.text.Trim());
         ParentalControlPanel.SetActive(false);
         btnSetParentalPin.gameObject.SetActive(true);
         btnSetParental.gameObject.SetActive(false);
@@ -539,7 +540,7 @@ public class UIController : MonoBehaviour
             inputPatentalPassUpdate.ActivateInputField();
             return;
         }
-        PlayerPrefs.SetString(GameController.Instance.CurrentUserData.user_info.username + GameController.Instance.CurrentUserData.server_info.url, inputPatentalPassUpdate.text);
+        PlayerPrefs.SetString(GameController.Instance.CurrentUserData.user_info.username + GameController.Instance.CurrentUserData.server_info.url, inputPatentalPassUpdate.text.Trim());
         ParentalControlUpdatePinPanel.SetActive(false);
         ErrorManager.Instance.showError("Pin Updated Successfully");
     }

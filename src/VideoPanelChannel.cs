@@ -177,7 +177,7 @@ public class VideoPanelChannel : MonoBehaviour
                     strCurStartTimeSpan = GameController.Instance.EpgPrograme[a].start.Split(char.Parse(" "))[1];
 
                     TimeSpan ts = new TimeSpan(int.Parse(strCurStartTimeSpan.Substring(0, 3)),
-                        int.Parse(strCurStartTimeSpan.Substring(3, 2)), 0);
+                        int.Parse(strCurStartTimeSpan.Substring(0, 1) + strCurStartTimeSpan.Substring(3, 2)), 0);
 
                     strNextStartTime = GameController.Instance.EpgPrograme[a + 1].start.Split(char.Parse(" "))[0];
                     strnextStopTime = GameController.Instance.EpgPrograme[a + 1].stop.Split(char.Parse(" "))[0];
@@ -316,8 +316,8 @@ public class VideoPanelChannel : MonoBehaviour
                           "****" + "/" + streamID);
                 return "http://" + GameController.Instance.CurrentUserData.server_info.url + ":" +
                        GameController.Instance.CurrentUserData.server_info.port + "/" +
-                       GameController.Instance.CurrentUserData.user_info.username + "/" +
-                       GameController.Instance.CurrentUserData.user_info.password + "/" + streamID;
+                       Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "/" +
+                       Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "/" + streamID;
             }
 
             Debug.Log("http://" + GameController.Instance.CurrentUserData.server_info.url + ":" +
@@ -327,8 +327,8 @@ public class VideoPanelChannel : MonoBehaviour
                       PlayerPrefs.GetString("PlayerSteamFormat"));
             return "http://" + GameController.Instance.CurrentUserData.server_info.url + ":" +
                    GameController.Instance.CurrentUserData.server_info.port + "/" + api + "/" +
-                   GameController.Instance.CurrentUserData.user_info.username + "/" +
-                   GameController.Instance.CurrentUserData.user_info.password + "/" + streamID +
+                   Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "/" +
+                   Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "/" + streamID +
                    PlayerPrefs.GetString("PlayerSteamFormat");
         }
 
@@ -336,14 +336,14 @@ public class VideoPanelChannel : MonoBehaviour
         {
             return "https://" + GameController.Instance.CurrentUserData.server_info.url + ":" +
                    GameController.Instance.CurrentUserData.server_info.port + "/" +
-                   GameController.Instance.CurrentUserData.user_info.username + "/" +
-                   GameController.Instance.CurrentUserData.user_info.password + "/" + streamID;
+                   Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "/" +
+                   Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "/" + streamID;
         }
 
         return "https://" + GameController.Instance.CurrentUserData.server_info.url + ":" +
                GameController.Instance.CurrentUserData.server_info.port + "/" + api + "/" +
-               GameController.Instance.CurrentUserData.user_info.username + "/" +
-               GameController.Instance.CurrentUserData.user_info.password + "/" + streamID +
+               Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "/" +
+               Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "/" + streamID +
                PlayerPrefs.GetString("PlayerSteamFormat");
     }
 

@@ -92,6 +92,17 @@ public class AccountTests
         Assert.DoesNotContain("Username : demo", user.Run("show"));
     }
 
+    [Fact]
+    public void PortalUserWithReservedCharactersInThePasswordLogsIn()
+    {
+        var user = new UserRun(false);
+        user.Run("type NickName_InputField Family", "type Link_InputField 127.0.0.1:" + UserRun.Server.Port, "set LinkDropDown http",
+            "type UserName_InputField family", "type Password_InputField tv&home#1", "call GameController.LoginUser");
+        user.Until("Username : family");
+        user.Run("click Family");
+        Assert.Contains("DashBoardPanel", user.Until("Live, Movies and Series loaded successfully"));
+    }
+
     // A portal user is added on a server of its own, whose data then changes from was to now; then the user clicks it.
     static string PortalUserClickedAfterAChange(UserRun user, string was, string now, string awaited)
     {

@@ -95,6 +95,17 @@ public class LiveTests
     }
 
     [Fact]
+    public void ChannelSearchTypedRightAfterAClearShowsEachChannelOnce()
+    {
+        var user = Categories();
+        user.Run("click News", "call ScreenHandler.ShowHideChannelSearchBox");
+        Scene.Get<ScreenHandler>().ClearInputFieldChannel();                  // then "e" typed within the same frame
+        Game.UIControllerInstance.ChannelSearch_InputField.text = "e";
+        Scene.Get<ScreenHandler>().ShowHideChannelSearchBoxClearIcon();
+        Assert.Matches(@"list ChannelListing_Parent:\s+1\. World News 24\s+2\. City Report\s+3\. Business Live\s+loader", user.Run("wait 0.5", "show"));
+    }
+
+    [Fact]
     public void PlayingAChannelShowsItsAddressListAndProgrammes()
     {
         var user = Categories(true);
@@ -178,6 +189,7 @@ public class LiveTests
         user.Run("call APIhandler.InstallEPG");
         Assert.Matches(@"toast: EPG updated successfully - [1-9]\d*", user.Until("EPG updated successfully"));
         Assert.Contains("UPDATE EPG", user.Run("print EpgRefreshTextDashbord"));
+        Assert.Contains(Game.CurrentEPGData.epgProgramme, p => p.title == "Street Life" && p.desc == "");
         Assert.True(File.Exists(Path.Combine(user.Data, "EPGDATA.bin")));
 
         var again = new UserRun(true, user.Data);

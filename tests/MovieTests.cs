@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -239,6 +240,23 @@ public class MovieTests
         user.Until(Address("movie", "1004.mp4"));
         user.Run("call GameController.PlayPreviousVideo");
         user.Until(Address("movie", "1003.mp4"));
+    }
+
+    [Fact]
+    public void MovieOfAUserWithoutStoredFavouritesPlaysAndGoesBack()
+    {
+        var saved = UserRun.LoggedIn();
+        File.Delete(Path.Combine(saved.Data, "FAVDATA.bin"));
+        var user = new UserRun(true, saved.Data);
+        user.LoginClient("demo", "demo123");
+        user.Until("loader: hidden");
+        user.Run("call ScreenHandler.Call_CreateMovieListbyCategory");
+        user.Until("Drama | Quiet Rooms");
+        user.Run("click Zero Hour");
+        user.Until("panels: MovieInfoPanel");
+        user.Run("click play_Btn");
+        user.Until(Address("movie", "1003.mp4"));
+        Assert.Contains("1003.mp4 (stopped)", user.Run("wait 1", "click BACK", "show"));
     }
 
     [Theory]

@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine (UnityEngine.MonoBehaviour, coroutines and yield instructions):
-// StartCoroutine, StopAllCoroutines, Invoke, InvokeRepeating, CancelInvoke.
+// StartCoroutine, StopCoroutine, StopAllCoroutines, Invoke, InvokeRepeating, CancelInvoke.
 using System;
 using System.Collections;
 
@@ -17,6 +17,11 @@ namespace UnityEngine
                 return null;
             }
             return Engine.StartCoroutine(this, routine);
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            routine.done = true;
         }
 
         public void StopAllCoroutines()

@@ -360,7 +360,7 @@ public class ServerStandIn
         foreach (JToken c in allowed ? List("live_streams").Where(c => c["epg_channel_id"] != null) : new JToken[0])
             foreach (Programme p in Programmes(c, now))
                 tv.Add(new XElement("programme", new XAttribute("start", XmlTime(p.Start)), new XAttribute("stop", XmlTime(p.Stop)),
-                    new XAttribute("channel", (string)c["epg_channel_id"]), new XElement("title", p.Title), new XElement("desc", p.Desc)));
+                    new XAttribute("channel", (string)c["epg_channel_id"]), new XElement("title", p.Title), p.Desc == null ? null : new XElement("desc", p.Desc)));
         return "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n" + tv;
     }
 
