@@ -88,7 +88,9 @@ public class Host
             ?? throw new ArgumentException("no method " + target + " with " + count + " argument(s)");
         object[] args = count == 0 ? new object[0] : new[] { Parse(argument, method.GetParameters()[0].ParameterType) };
         object result = method.Invoke(component, args);
-        if (result != null && !(result is System.Collections.IEnumerator))
+        if (result is System.Collections.IEnumerator routine)
+            ((MonoBehaviour)component).StartCoroutine(routine);
+        else if (result != null)
             Console.WriteLine(result);
     }
 
@@ -144,7 +146,7 @@ public class Host
         if (item.GetComponent<Button>() is Button b && b.interactable)
             b.onClick.Invoke();
         if (item.GetComponent<Toggle>() is Toggle t && t.interactable)
-            t.isOn = true;
+            t.isOn = !t.isOn || t.group != null;
     }
 
     // show: the active panels, each shown list with its items, the toast, the loader, the focused input

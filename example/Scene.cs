@@ -357,7 +357,7 @@ public static class Scene
         if (type.Assembly != typeof(GameObject).Assembly && !registry.ContainsKey(type.Name))
             registry[type.Name] = c;
         if (c is Button || c is Toggle)
-            ((Selectable)c).targetGraphic = go.AddComponent<Image>();
+            ((Selectable)c).targetGraphic = go.GetComponent<Graphic>() ?? go.AddComponent<Image>();
         if (c is UniversalMediaPlayer player)
             Players.Add(player);
         if (type.Assembly != typeof(GameObject).Assembly)

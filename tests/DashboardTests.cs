@@ -217,6 +217,14 @@ public class DashboardTests
         user.Until("Adults | 2");
     }
 
+    [Fact]
+    public void CallingUpdateLiveRefreshesTheData()
+    {
+        var user = UserRun.LoggedIn();
+        Assert.Contains("loader: shown", user.Run("call ScreenHandler.UpdateLive", "show"));
+        user.Until("loader: hidden");
+    }
+
     [Theory]
     [InlineData("Default", "Stadium One", "Arena Sports", "Motor TV")]
     [InlineData("Ascending", "Arena Sports", "Motor TV", "Stadium One")]
@@ -303,5 +311,13 @@ public class DashboardTests
         Assert.Same(ui.check_uncheck[0], checkbox.overrideSprite);
         user.Run("set toggleCheckbox off");
         Assert.Same(ui.check_uncheck[1], checkbox.overrideSprite);
+    }
+
+    [Fact]
+    public void RememberMeIsTickedAndUntickedByClicks()
+    {
+        var user = new UserRun();
+        Assert.Equal("on", user.Run("click toggleCheckbox", "print toggleCheckbox").Trim());
+        Assert.Equal("off", user.Run("click toggleCheckbox", "print toggleCheckbox").Trim());
     }
 }
