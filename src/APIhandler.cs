@@ -936,7 +936,10 @@ public class APIhandler : MonoBehaviour
 
                     GameController.Instance.CurrentUserChannels.available_episodes.Add(Ep1);
                 }
-                GameController.Instance.CurrentUserChannels.categories_Seasons.Add(new Categories(user_episode[i].season.ToString(), "SEASON " + user_episode[i].season.ToString(),0));
+                if (user_episode[i] != null)
+                {
+                    GameController.Instance.CurrentUserChannels.categories_Seasons.Add(new Categories(user_episode[i].season.ToString(), "SEASON " + user_episode[i].season.ToString(),0));
+                }
             }
         }
         if (GameController.Instance.CurrentUserChannels.available_episodes.Count > 0)
