@@ -55,7 +55,7 @@ public class IPTVMovieInfinity : OneP.Samples.SingletonMono<IPTVMovieInfinity>
             scrollBar.value = 1;
 
         int indexes = movies / 7;
-        indexes = indexes + 1;
+        indexes = indexes + (movies % 7 > 0 ? 1 : 0);
         verticleScroll.Setup(indexes);
 
         if (movies/7 > 0)

@@ -37,6 +37,16 @@ public class IPTVMovieItems : InfinityBaseItem
 
         StopAllCoroutines();
 
+        foreach (Image avatar in new Image[] { avatar1, avatar2, avatar3, avatar4, avatar5, avatar6, avatar7 })
+        {
+            if (avatar.sprite != null && avatar.sprite != spriteDefault)
+            {
+                Destroy(avatar.sprite.texture);
+                Destroy(avatar.sprite);
+            }
+            avatar.sprite = spriteDefault;
+        }
+
         int intTotal = IPTVMovieInfinity.Instance.GetTotalItem();
 
         if (_index * 7 < intTotal)
@@ -206,7 +216,7 @@ public class IPTVMovieItems : InfinityBaseItem
 
             yield return www;
 
-            if (!string.IsNullOrEmpty(www.text))
+            if (string.IsNullOrEmpty(www.error) && !string.IsNullOrEmpty(www.text))
             {
                 movieimg.sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0));
                 movieimg.gameObject.SetActive(true);

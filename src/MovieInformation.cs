@@ -114,7 +114,7 @@ public class MovieInformation : MonoBehaviour {
         }
         else
         {
-            TimeSpan t = TimeSpan.FromSeconds(double.Parse(GameController.Instance.currentMovieInfo.info.video.duration));
+            TimeSpan t = TimeSpan.FromSeconds(double.Parse(GameController.Instance.currentMovieInfo.info.video.duration, System.Globalization.CultureInfo.InvariantCulture));
             Duration.text = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
         }
         #endregion
@@ -175,7 +175,7 @@ public class MovieInformation : MonoBehaviour {
             movieImage.gameObject.SetActive(true);
             movieImage_OnVlcPanel.gameObject.SetActive(true);
         }
-        else
+        else if (string.IsNullOrEmpty(GameController.Instance.currentMovieInfo.info.cover_big))
         {
             movieImage.gameObject.SetActive(false);
             movieImage_OnVlcPanel.gameObject.SetActive(false);
@@ -372,7 +372,7 @@ public class MovieInformation : MonoBehaviour {
 
             yield return www;
 
-            if (!string.IsNullOrEmpty(www.text))
+            if (string.IsNullOrEmpty(www.error) && !string.IsNullOrEmpty(www.text))
             {
                 blnImgDownloaded = true;
                 Texture2D texture = www.texture;
@@ -381,6 +381,7 @@ public class MovieInformation : MonoBehaviour {
                 yield return new WaitForSeconds(0f);
                 StartCoroutine(SaveImageInResources(www.texture, url));
             }
+            www.Dispose();
         }
         else
         {

@@ -50,6 +50,8 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
     {
         movieImage.gameObject.SetActive(false);
         channel = null;
+        Streamchannel = null;
+        episodes = null;
     }
 
     public void SetMoviePoster(Sprite sp)
@@ -77,6 +79,7 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
                 StartCoroutine(SaveImageInResources(((DownloadHandlerTexture)www.downloadHandler).texture, url));
 
             }
+            www.Dispose();
             yield return new WaitForSeconds(0f);
         }
         else

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using OneP.Samples;
 using UnityEngine;
@@ -99,8 +100,8 @@ public class movieCategory : MonoBehaviour
 
     public void OnMoreButtonClick()
     {
-        IPTVMovieInfinity.instance.MoviesChannel.Clear();
-        IPTVMovieInfinity.instance.Series.Clear();
+        IPTVMovieInfinity.instance.MoviesChannel = new List<AvailableChannel>();
+        IPTVMovieInfinity.instance.Series = new List<AvailableChannel_Stream>();
         GameController.Instance.CurrentCategories = mCategories;
         GameController.Instance.ScreenHandlerInstance.MovieListGridPanel.SetActive(true);
         GameController.Instance.ScreenHandlerInstance.MovieListPanel.SetActive(false);

@@ -92,6 +92,17 @@ public class MovieTests
 
     static UniversalMediaPlayer Player => Scene.Get<GameController>().UMP_Mov;
 
+    static IPTVMovieInfinity Grid => Scene.Get<IPTVMovieInfinity>();
+
+    // Opens the first row's grid; returns the grid's first row once its first poster is shown.
+    static IPTVMovieItems GridRow(UserRun user)
+    {
+        user.Run("click More");
+        var row = Grid.verticleScroll.content.GetChild(0).GetComponent<IPTVMovieItems>();
+        Eventually(user, () => row.avatar1.sprite != row.spriteDefault);
+        return row;
+    }
+
     [Fact]
     public void MovieRowsShowEachCategoryWithItsPostersAndScroll()
     {
@@ -159,6 +170,50 @@ public class MovieTests
     }
 
     [Fact]
+    public void MorePressedAgainKeepsTheCategorysMovies()
+    {
+        var user = MovieRows();
+        user.Run("click More");
+        // More pressed once more
+        Scene.Get<ScreenHandler>().MovieList_Parent_category.GetChild(0).GetComponent<movieCategory>().OnMoreButtonClick();
+        Assert.Contains("1. Steel Horizon | Red Canyon | Zero Hour", user.Run("wait 0.1", "show"));
+    }
+
+    [Fact]
+    public void GridRowShownAgainForAMovieWithoutPosterShowsTheDefault()
+    {
+        var user = MovieRows();
+        IPTVMovieItems row = GridRow(user);
+        Grid.MoviesChannel[7].stream_icon = "";
+        row.Reload(Grid.verticleScroll, 1);   // the row reused for the next one, as a scroll does
+        Assert.Equal("Harbor Strike", row.text1.text);
+        Assert.Equal(row.spriteDefault, row.avatar1.sprite);
+    }
+
+    [Fact]
+    public void GridRowShownAgainReleasesThePostersItShowed()
+    {
+        var user = MovieRows();
+        Sprite shown = GridRow(user).avatar1.sprite;
+        Texture2D image = shown.texture;
+        Grid.verticleScroll.InternalReload();
+        user.Run("wait 0.1");
+        Assert.True(shown == null && image == null);
+    }
+
+    [Fact]
+    public void GridPosterAnsweredWithAnErrorIsNeitherShownNorSaved()
+    {
+        var user = MovieRows();
+        Scene.Get<GameController>().CurrentUserChannels.categories_Movie.Find(c => c.category_name == "Action").availableChannel[0].stream_icon =
+            "http://127.0.0.1:" + UserRun.Server.Port + "/images/missing.jpg";
+        user.Run("click More", "wait 1");
+        IPTVMovieItems row = Grid.verticleScroll.content.GetChild(0).GetComponent<IPTVMovieItems>();
+        Assert.Equal(row.spriteDefault, row.avatar1.sprite);
+        Assert.Empty(System.IO.Directory.GetFiles(user.Data, "*missing*"));
+    }
+
+    [Fact]
     public void InfoOpenedFromARowAfterTheGridGoesBackToTheRows()
     {
         var user = MovieRows();
@@ -185,6 +240,16 @@ public class MovieTests
         Assert.Equal("halfStar", Scene.Find("MovieRating4").GetComponent<Image>().sprite.name);
         Image cover = Scene.Find("MovieInformation.movieImage").GetComponent<Image>(), backdrop = Scene.Find("MovieInformation.backdropImage").GetComponent<Image>();
         Eventually(user, () => cover.sprite.name != "blankMovieImg" && backdrop.sprite != null);
+    }
+
+    [Fact]
+    public void MovieWithACoverButNoMovieImageShowsTheCover()
+    {
+        MovieInfo("Zero Hour");
+        GameController game = Scene.Get<GameController>();
+        game.currentMovieInfo.info.movie_image = "";
+        game.Call_MovieInfoGetSuccesFully();
+        Assert.True(Scene.Find("MovieInformation.movieImage").activeSelf && Scene.Find("MovieInformation.movieImage_OnVlcPanel").activeSelf);
     }
 
     [Fact]
@@ -310,6 +375,19 @@ public class MovieTests
         Assert.Contains("Dry Dock", user.Run("print PopupMovieText"));
         Assert.Contains(Address("series", "50113.mkv"), user.Run("call GameController.SetRecentWatchTime 1"));
         Assert.True(Player.Position >= played);
+    }
+
+    [Fact]
+    public void PosterShownForASeriesThenReusedForAnEpisodeOpensTheEpisode()
+    {
+        var user = Seasons();
+        GameController game = Scene.Get<GameController>();
+        MoviePoster poster = Scene.Get<ScreenHandler>().MovieList_Parent_category.GetChild(0).GetComponentInChildren<MoviePoster>();
+        poster.Init(game.currentAvailableChannel_Stream);   // shown for the series, then recycled for an episode
+        poster.gameObject.SetActive(false);
+        poster.gameObject.SetActive(true);
+        poster.Init(game.CurrentUserChannels.available_episodes.First(e => e.title.EndsWith("Low Tide")));
+        Assert.Contains(Address("series", "50112.mkv"), user.Run("click Low Tide"));
     }
 
     [Fact]

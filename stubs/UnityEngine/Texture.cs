@@ -177,6 +177,11 @@ namespace UnityEngine
         {
             return new Sprite { m_Texture = texture, m_Rect = rect, m_Pivot = pivot };
         }
+
+        public Texture2D texture
+        {
+            get { return m_Texture; }
+        }
     }
 
     public class Font : Object
