@@ -1169,9 +1169,6 @@ public class ScreenHandler : MonoBehaviour
             {
                 catergory.availableChannel = GameController.Instance.CurrentCategories.availableChannel.OrderByDescending(o => o.added).ToList();
             }
-        }
-        if (catergory != null)
-        {
 
 
             if (!string.IsNullOrEmpty(GameController.Instance.UIControllerInstance.ChannelSearch_InputField.text))
