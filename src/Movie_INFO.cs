@@ -69,7 +69,7 @@ public class Video
 	public Tags tags;
 }
 [System.Serializable]
-public class Disposition2
+public class AudioDisposition
 {
 	public int dub;
 	public int original;
@@ -84,7 +84,7 @@ public class Disposition2
 	public int timed_thumbnails;
 }
 [System.Serializable]
-public class Tags2
+public class AudioTags
 {
 	public string language;
 	public string handler_name;
@@ -115,8 +115,8 @@ public class Audio
 	public string bit_rate;
 	public string max_bit_rate;
 	public string nb_frames;
-	public Disposition2 disposition;
-	public Tags2 tags;
+	public AudioDisposition disposition;
+	public AudioTags tags;
 }
 [System.Serializable]
 public class Info

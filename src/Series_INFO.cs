@@ -32,7 +32,7 @@ public class EpisodeInfo
 
 }
 [System.Serializable]
-public class Disposition_1
+public class EpisodeVideoDisposition
 {
 	public int @default;
 	public int dub;
@@ -48,12 +48,12 @@ public class Disposition_1
 	public int timed_thumbnails;
 }
 [System.Serializable]
-public class Tags_1
+public class EpisodeVideoTags
 {
 	public string DURATION;
 }
 [System.Serializable]
-public class Video_1
+public class EpisodeVideo
 {
 	public int index;
 	public string codec_name;
@@ -81,11 +81,11 @@ public class Video_1
 	public string time_base;
 	public int start_pts;
 	public string start_time;
-	public Disposition_1 disposition;
+	public EpisodeVideoDisposition disposition;
 	public Tags tags;
 }
 [System.Serializable]
-public class Disposition_2
+public class EpisodeAudioDisposition
 {
 	public int @default;
 	public int dub;
@@ -101,12 +101,12 @@ public class Disposition_2
 	public int timed_thumbnails;
 }
 [System.Serializable]
-public class Tags_2
+public class EpisodeAudioTags
 {
 	public string DURATION;
 }
 [System.Serializable]
-public class Audio_1
+public class EpisodeAudio
 {
 	public int index;
 	public string codec_name;
@@ -126,8 +126,8 @@ public class Audio_1
 	public int start_pts;
 	public string start_time;
 	public string bit_rate;
-	public Disposition_2 disposition;
-	public Tags_2 tags;
+	public EpisodeAudioDisposition disposition;
+	public EpisodeAudioTags tags;
 }
 
 [System.Serializable]
