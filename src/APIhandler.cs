@@ -810,131 +810,131 @@ public class APIhandler : MonoBehaviour
                 user_episode = new Episode[jsonvale["episodes"].Count];
                 for (int j = 0; j < jsonvale["episodes"][i].Count; j++)
                 {
-                    Episode Ep1 = new Episode();
+                    Episode episode = new Episode();
 
                     if (jsonString.Contains("id"))
                     {
                         if (jsonvale["episodes"][i][j]["id"] != null)
                         {
-                            Ep1.id = jsonvale["episodes"][i][j]["id"].ToString();
+                            episode.id = jsonvale["episodes"][i][j]["id"].ToString();
                         }
                         else
                         {
-                            Ep1.id = null;
+                            episode.id = null;
                         }
                     }
                     else {
-                        Ep1.id = null;
+                        episode.id = null;
                     }
 
                     if (jsonString.Contains("episode_num"))
                     {
                         if (jsonvale["episodes"][i][j]["episode_num"] != null)
                         {
-                            Ep1.episode_num = (int)jsonvale["episodes"][i][j]["episode_num"];
+                            episode.episode_num = (int)jsonvale["episodes"][i][j]["episode_num"];
                         }
                         else
                         {
-                            Ep1.episode_num = 0;
+                            episode.episode_num = 0;
                         }
                     }
                     else {
-                        Ep1.episode_num = 0; 
+                        episode.episode_num = 0; 
                     }
 
                     if (jsonString.Contains("title"))
                     {
                         if (jsonvale["episodes"][i][j]["title"] != null)
                         {
-                            Ep1.title = jsonvale["episodes"][i][j]["title"].ToString();
+                            episode.title = jsonvale["episodes"][i][j]["title"].ToString();
                         }
                         else
                         {
-                            Ep1.title = null;
+                            episode.title = null;
                         }
                     }
                     else {
-                        Ep1.title = null; 
+                        episode.title = null; 
                     }
 
                     if (jsonString.Contains("container_extension"))
                     {
                         if (jsonvale["episodes"][i][j]["container_extension"] != null)
                         {
-                            Ep1.container_extension = jsonvale["episodes"][i][j]["container_extension"].ToString();
+                            episode.container_extension = jsonvale["episodes"][i][j]["container_extension"].ToString();
                         }
                         else
                         {
-                            Ep1.container_extension = null;
+                            episode.container_extension = null;
                         }
                     }
                     else {
-                        Ep1.container_extension = null; 
+                        episode.container_extension = null; 
                     }
 
                     if (jsonString.Contains("custom_sid"))
                     {
                         if (jsonvale["episodes"][i][j]["custom_sid"] != null)
                         {
-                            Ep1.custom_sid = jsonvale["episodes"][i][j]["custom_sid"].ToString();
+                            episode.custom_sid = jsonvale["episodes"][i][j]["custom_sid"].ToString();
                         }
                         else
                         {
-                            Ep1.custom_sid = null;
+                            episode.custom_sid = null;
                         }
                     }
                     else {
-                        Ep1.custom_sid = null;
+                        episode.custom_sid = null;
                     }
 
                     if (jsonString.Contains("added"))
                     {
                         if (jsonvale["episodes"][i][j]["added"] != null)
                         {
-                            Ep1.added = int.Parse(jsonvale["episodes"][i][j]["added"].ToString());
+                            episode.added = int.Parse(jsonvale["episodes"][i][j]["added"].ToString());
                         }
                         else
                         {
-                            Ep1.added = 0;
+                            episode.added = 0;
                         }
                     }
                     else {
-                        Ep1.added = 0;
+                        episode.added = 0;
                     }
 
                     if (jsonString.Contains("season"))
                     {
                         if (jsonvale["episodes"][i][j]["season"] != null)
                         {
-                            Ep1.season = (int)jsonvale["episodes"][i][j]["season"];
+                            episode.season = (int)jsonvale["episodes"][i][j]["season"];
                         }
                         else
                         {
-                            Ep1.season = 0;
+                            episode.season = 0;
                         }
                     }
                     else {
-                        Ep1.season = 0; 
+                        episode.season = 0; 
                     }
 
                     if (jsonString.Contains("direct_source"))
                     {
                         if (jsonvale["episodes"][i][j]["direct_source"] != null)
                         {
-                            Ep1.direct_source = jsonvale["episodes"][i][j]["direct_source"].ToString();
+                            episode.direct_source = jsonvale["episodes"][i][j]["direct_source"].ToString();
                         }
                         else
                         {
-                            Ep1.direct_source = null;
+                            episode.direct_source = null;
                         }
                     }
                     else {
-                        Ep1.direct_source = null; 
+                        episode.direct_source = null; 
                     }
 
-                    user_episode[i] = Ep1;
+                    user_episode[i] = episode;
 
-                    GameController.Instance.CurrentUserChannels.available_episodes.Add(Ep1);
+                    GameController.Instance.CurrentUserChannels.available_episodes.Add(episode);
                 }
                 if (user_episode[i] != null)
                 {
@@ -944,13 +944,13 @@ public class APIhandler : MonoBehaviour
         }
         if (GameController.Instance.CurrentUserChannels.available_episodes.Count > 0)
         {
-            GameController.Instance.currentEpisodes = GameController.Instance.CurrentUserChannels.available_episodes[0];
-            GetComponent<SeriesInformation>().Seriesname_OnVlcPanel.text = GameController.Instance.currentEpisodes.title;
+            GameController.Instance.currentEpisode = GameController.Instance.CurrentUserChannels.available_episodes[0];
+            GetComponent<SeriesInformation>().Seriesname_OnVlcPanel.text = GameController.Instance.currentEpisode.title;
             GameController.Instance.EpisodeIndex = 0;
         }
         else
         {
-            GameController.Instance.currentEpisodes = null;
+            GameController.Instance.currentEpisode = null;
         }
 
         for (int i = 0; i < GameController.Instance.CurrentUserChannels.categories_Seasons.Count; i++)

@@ -42,9 +42,9 @@ public class DataHandler : MonoBehaviour
 
 		if (File.Exists(Application.persistentDataPath + "/USERDATA.bin"))
 		{
-			using (Stream stream1 = File.Open(Path.Combine(Application.persistentDataPath, "USERDATA.bin"), FileMode.Open))
+			using (Stream stream = File.Open(Path.Combine(Application.persistentDataPath, "USERDATA.bin"), FileMode.Open))
 			{
-				getdata = (Dictionary<string, USERDATA>)CreateReader().Deserialize(stream1);
+				getdata = (Dictionary<string, USERDATA>)CreateReader().Deserialize(stream);
 			}
 		}
 		return getdata;
@@ -66,9 +66,9 @@ public class DataHandler : MonoBehaviour
 
 		if (File.Exists(Application.persistentDataPath + "/USERCHANNELDATA.bin"))
 		{
-			using (Stream stream1 = File.Open(Path.Combine(Application.persistentDataPath, "USERCHANNELDATA.bin"), FileMode.Open))
+			using (Stream stream = File.Open(Path.Combine(Application.persistentDataPath, "USERCHANNELDATA.bin"), FileMode.Open))
 			{
-				getdata = (Dictionary<string, ServerAPIDATA>)CreateReader().Deserialize(stream1);
+				getdata = (Dictionary<string, ServerAPIDATA>)CreateReader().Deserialize(stream);
 			}
 		}
 
@@ -84,9 +84,9 @@ public class DataHandler : MonoBehaviour
 
 		if (File.Exists(Application.persistentDataPath + "/USERCHANNELDATA.bin"))
 		{
-			using (Stream stream1 = File.Open(Path.Combine(Application.persistentDataPath, "USERCHANNELDATA.bin"), FileMode.Open))
+			using (Stream stream = File.Open(Path.Combine(Application.persistentDataPath, "USERCHANNELDATA.bin"), FileMode.Open))
 			{
-				getdata = (Dictionary<string, ServerAPIDATA>)CreateReader().Deserialize(stream1);
+				getdata = (Dictionary<string, ServerAPIDATA>)CreateReader().Deserialize(stream);
 			}
 		}
 
@@ -111,16 +111,16 @@ public class DataHandler : MonoBehaviour
 
 		if (File.Exists(Application.persistentDataPath + "/EPGDATA.bin"))
 		{
-			using (Stream stream1 = File.Open(Path.Combine(Application.persistentDataPath, "EPGDATA.bin"), FileMode.Open))
+			using (Stream stream = File.Open(Path.Combine(Application.persistentDataPath, "EPGDATA.bin"), FileMode.Open))
 			{
-				getdata = (Dictionary<string, EPGDATA>)CreateReader().Deserialize(stream1);
+				getdata = (Dictionary<string, EPGDATA>)CreateReader().Deserialize(stream);
 			}
 		}
-		EPGDATA channelData = null;
-		getdata.TryGetValue(username, out channelData);
+		EPGDATA epgData = null;
+		getdata.TryGetValue(username, out epgData);
 
 
-		return channelData;
+		return epgData;
 
 	}
 
@@ -130,9 +130,9 @@ public class DataHandler : MonoBehaviour
 
 		if (File.Exists(Application.persistentDataPath + "/EPGDATA.bin"))
 		{
-			using (Stream stream1 = File.Open(Path.Combine(Application.persistentDataPath, "EPGDATA.bin"), FileMode.Open))
+			using (Stream stream = File.Open(Path.Combine(Application.persistentDataPath, "EPGDATA.bin"), FileMode.Open))
 			{
-				getdata = (Dictionary<string, EPGDATA>)CreateReader().Deserialize(stream1);
+				getdata = (Dictionary<string, EPGDATA>)CreateReader().Deserialize(stream);
 			}
 		}
 
@@ -148,9 +148,9 @@ public class DataHandler : MonoBehaviour
 
 		if (File.Exists(Application.persistentDataPath + "/FAVDATA.bin"))
 		{
-			using (Stream stream1 = File.Open(Path.Combine(Application.persistentDataPath, "FAVDATA.bin"), FileMode.Open))
+			using (Stream stream = File.Open(Path.Combine(Application.persistentDataPath, "FAVDATA.bin"), FileMode.Open))
 			{
-				getdata = (Dictionary<string, FAVDATA>)CreateReader().Deserialize(stream1);
+				getdata = (Dictionary<string, FAVDATA>)CreateReader().Deserialize(stream);
 			}
 		}
 
@@ -171,16 +171,16 @@ public class DataHandler : MonoBehaviour
 
 		if (File.Exists(Application.persistentDataPath + "/FAVDATA.bin"))
 		{
-			using (Stream stream1 = File.Open(Path.Combine(Application.persistentDataPath, "FAVDATA.bin"), FileMode.Open))
+			using (Stream stream = File.Open(Path.Combine(Application.persistentDataPath, "FAVDATA.bin"), FileMode.Open))
 			{
-				getdata = (Dictionary<string, FAVDATA>)CreateReader().Deserialize(stream1);
+				getdata = (Dictionary<string, FAVDATA>)CreateReader().Deserialize(stream);
 			}
 		}
-		FAVDATA channelData = null;
-		getdata.TryGetValue(username, out channelData);
+		FAVDATA favData = null;
+		getdata.TryGetValue(username, out favData);
 
 
-		return channelData;
+		return favData;
 
 	}
 }

@@ -258,7 +258,7 @@ public class GameController : MonoBehaviour
     [HideInInspector]
     public AvailableChannel_Stream currentAvailableChannel_Stream;
     [HideInInspector]
-    public Episode currentEpisodes;
+    public Episode currentEpisode;
 
     public string LiveVideoPlayAPI;
     public string LiveVideoPlayLink;
@@ -798,9 +798,9 @@ public class GameController : MonoBehaviour
     [SerializeField]
     public Text PopupMovieText;
     [HideInInspector]
-    public float dblPlayedTime = 0f;
+    public float fltPlayedTime = 0f;
     [HideInInspector]
-    public float dblPlayedTimeBack = 0f;
+    public float fltPlayedTimeBack = 0f;
     [HideInInspector]
     RecentWatchMovies recMovVal;
     [HideInInspector]
@@ -953,14 +953,14 @@ public class GameController : MonoBehaviour
     #region MOVIERESUMEWATCH
     public void CallSaveRecentWatchOnBack()
     {
-        dblPlayedTimeBack = UMP_Mov.Position;
+        fltPlayedTimeBack = UMP_Mov.Position;
         if (ScreenHandlerInstance.strPanelHeading == "MOVIES")
         {
-            SaveRecenltWatch(ScreenHandlerInstance.strPanelHeading, currentAvailableChannel.stream_id, dblPlayedTimeBack);
+            SaveRecenltWatch(ScreenHandlerInstance.strPanelHeading, currentAvailableChannel.stream_id, fltPlayedTimeBack);
         }
         else if (ScreenHandlerInstance.strPanelHeading == "EPISODE")
         {
-            SaveRecenltWatch(ScreenHandlerInstance.strPanelHeading, int.Parse(currentEpisodes.id), dblPlayedTimeBack);
+            SaveRecenltWatch(ScreenHandlerInstance.strPanelHeading, int.Parse(currentEpisode.id), fltPlayedTimeBack);
         }
     }
 
@@ -1018,7 +1018,7 @@ public class GameController : MonoBehaviour
             DataHandler.SaveFav(userdata);
         }
 
-        Instance.dblPlayedTime = 0;
+        Instance.fltPlayedTime = 0;
     }
 
 
@@ -1046,19 +1046,19 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            if (Instance.currentEpisodes == null)
+            if (Instance.currentEpisode == null)
             {
                 ErrorManager.Instance.showError(GetComponent<Language>().NoEpisodeFound);
 
                 return;
             }
 
-            recEpVal = Instance.CurrentFavData.RecentWatchEpisode.Find(o => o.SeriesStreamid == Convert.ToInt32(Instance.currentEpisodes.id));
+            recEpVal = Instance.CurrentFavData.RecentWatchEpisode.Find(o => o.SeriesStreamid == Convert.ToInt32(Instance.currentEpisode.id));
 
             if (recEpVal != null)
             {
                 objResumePopup.SetActive(true);
-                PopupMovieText.text = Instance.currentEpisodes.title;
+                PopupMovieText.text = Instance.currentEpisode.title;
                 return;
             }
             GetComponent<SeriesInformation>().SetVideo();
@@ -1072,11 +1072,11 @@ public class GameController : MonoBehaviour
         {
             if (intStart == 1)
             {
-                Instance.dblPlayedTime = recMovVal.Movietime;
+                Instance.fltPlayedTime = recMovVal.Movietime;
             }
             else
             {
-                Instance.dblPlayedTime = 0;
+                Instance.fltPlayedTime = 0;
             }
             GetComponent<MovieInformation>().SetVideo();
         }
@@ -1084,11 +1084,11 @@ public class GameController : MonoBehaviour
         {
             if (intStart == 1)
             {
-                Instance.dblPlayedTime = recEpVal.Seriestime;
+                Instance.fltPlayedTime = recEpVal.Seriestime;
             }
             else
             {
-                Instance.dblPlayedTime = 0;
+                Instance.fltPlayedTime = 0;
             }
             GetComponent<SeriesInformation>().SetVideo();
         }

@@ -28,11 +28,11 @@ public class ManageUser : MonoBehaviour, IPointerClickHandler // Login btn
         WWWForm form = new WWWForm();
 
 
-        string conStr = userdata.server_info.server_protocol + "://" + userdata.server_info.url + ":" + userdata.server_info.port + "/" + GameController.Instance.APIhandlerInstance.loginApi +
+        string loginUrl = userdata.server_info.server_protocol + "://" + userdata.server_info.url + ":" + userdata.server_info.port + "/" + GameController.Instance.APIhandlerInstance.loginApi +
                       "username=" + Uri.EscapeDataString(userdata.user_info.username) +
                       "&password=" + Uri.EscapeDataString(userdata.user_info.password);
         
-        using (WWW www = new WWW(conStr))
+        using (WWW www = new WWW(loginUrl))
         {
             yield return www;
 

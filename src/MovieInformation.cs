@@ -260,7 +260,7 @@ public class MovieInformation : MonoBehaviour {
     void StartPlayback()
     {
         GameController.Instance.UMP_Mov.Play();
-        GameController.Instance.UMP_Mov.Position = GameController.Instance.dblPlayedTime;
+        GameController.Instance.UMP_Mov.Position = GameController.Instance.fltPlayedTime;
         mChannel = GameController.Instance.currentAvailableChannel;
     }
     #endregion

@@ -11,7 +11,7 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
     #region VARIABLES
     AvailableChannel channel;
     AvailableChannel_Stream Streamchannel;
-    Episode episodes;
+    Episode episode;
     [SerializeField]
     Text movieName;
     [SerializeField]
@@ -37,8 +37,8 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
     }
     public void Init(Episode channel)
     {
-        this.episodes = channel;
-        movieName.text = this.episodes.title;
+        this.episode = channel;
+        movieName.text = this.episode.title;
 
     }
     void OnEnable()
@@ -51,7 +51,7 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
         movieImage.gameObject.SetActive(false);
         channel = null;
         Streamchannel = null;
-        episodes = null;
+        episode = null;
     }
 
     public void SetMoviePoster(Sprite sp)
@@ -171,11 +171,11 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
             GameController.Instance.currentAvailableChannel_Stream = Streamchannel;
             GameController.Instance.CallSeriesInfo();
         }
-        else if (episodes != null)
+        else if (episode != null)
         {
             GameController.Instance.blnOnEpisodeClick = true;
-            GameController.Instance.currentEpisodes = episodes;
-            GameController.Instance.EpisodeIndex = GameController.Instance.CurrentUserChannels.available_episodes.IndexOf(episodes);
+            GameController.Instance.currentEpisode = episode;
+            GameController.Instance.EpisodeIndex = GameController.Instance.CurrentUserChannels.available_episodes.IndexOf(episode);
             GameController.Instance.CheckRecentWatch("EPISODE");
         }
     }

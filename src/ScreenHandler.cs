@@ -153,7 +153,7 @@ public class ScreenHandler : MonoBehaviour
     [HideInInspector] public string strSort;
     [HideInInspector] public bool blnPageChanged;
     [SerializeField] private Font[] fonts=null;
-    [HideInInspector] public int x;
+    [HideInInspector] public int intCategoryIndex;
     private float fltCellSize;
     #endregion
     #region OnEnable/OnDisable
@@ -602,11 +602,11 @@ public class ScreenHandler : MonoBehaviour
     #region Sorting
     public void SortDefault()
     {
-        GameObject obj1 = GameObject.Find("CategoryList");
-        GameObject obj2 = GameObject.Find("ChannelList");
-        GameObject obj3 = GameObject.Find("MovieList");
-        GameObject obj4 = GameObject.Find("MovieListGrid");
-        if (obj1)
+        GameObject objCategoryList = GameObject.Find("CategoryList");
+        GameObject objChannelList = GameObject.Find("ChannelList");
+        GameObject objMovieList = GameObject.Find("MovieList");
+        GameObject objMovieListGrid = GameObject.Find("MovieListGrid");
+        if (objCategoryList)
         {
             if (GameController.Instance.CurrentUserData.SortData.SortChannelCategory == "Default")
             {
@@ -630,7 +630,7 @@ public class ScreenHandler : MonoBehaviour
                 imgTopAdded.sprite = ToggleImg[1];
             }
         }
-        else if (obj2)
+        else if (objChannelList)
         {
 
             if (GameController.Instance.CurrentUserData.SortData.SortChannels == "Default")
@@ -663,7 +663,7 @@ public class ScreenHandler : MonoBehaviour
                 imgTopAdded.sprite = ToggleImg[0];
             }
         }
-        else if (obj3)
+        else if (objMovieList)
         {
             if (strPanelHeading == "MOVIES")
             {
@@ -761,7 +761,7 @@ public class ScreenHandler : MonoBehaviour
                 }
             }
         }
-        else if (obj4)
+        else if (objMovieListGrid)
         {
             if (strPanelHeading == "MOVIES")
             {
@@ -836,11 +836,11 @@ public class ScreenHandler : MonoBehaviour
     }
     public void SortCategoryChannelsMoviesSeries(string strSortingType)
     {
-        GameObject obj1 = GameObject.Find("CategoryList");
-        GameObject obj2 = GameObject.Find("ChannelList");
-        GameObject obj3 = GameObject.Find("MovieList");
-        GameObject obj4 = GameObject.Find("MovieListGrid");
-        if (obj1)
+        GameObject objCategoryList = GameObject.Find("CategoryList");
+        GameObject objChannelList = GameObject.Find("ChannelList");
+        GameObject objMovieList = GameObject.Find("MovieList");
+        GameObject objMovieListGrid = GameObject.Find("MovieListGrid");
+        if (objCategoryList)
         {
             GameController.Instance.CurrentUserData.SortData.SortChannelCategory = strSortingType;
             var dicUserData = DataHandler.GetUsersdata();
@@ -850,7 +850,7 @@ public class ScreenHandler : MonoBehaviour
             OpenCatergotyListPanel("Live_Stream");
             return;
         }
-        else if (obj2)
+        else if (objChannelList)
         {
 
             GameController.Instance.CurrentUserData.SortData.SortChannels = strSortingType;
@@ -861,7 +861,7 @@ public class ScreenHandler : MonoBehaviour
             OpenChannelListPanel(GameController.Instance.CurrentCategories);
             return;
         }
-        else if (obj3)
+        else if (objMovieList)
         {
             if (strPanelHeading == "MOVIES")
             {
@@ -892,7 +892,7 @@ public class ScreenHandler : MonoBehaviour
             }
             return;
         }
-        else if (obj4)
+        else if (objMovieListGrid)
         {
             if (strPanelHeading == "MOVIES")
             {
@@ -1054,7 +1054,7 @@ public class ScreenHandler : MonoBehaviour
         }
         else if (streamType == "Movie_Stream")
         {
-            x = 0;
+            intCategoryIndex = 0;
             GetComponent<UIController>().SetChannelListHeading("MOVIES");
             for (int i = 0; i < GameController.Instance.CurrentUserChannels.categories_Movie.Count + 2; i++)
             {
@@ -1074,22 +1074,22 @@ public class ScreenHandler : MonoBehaviour
                 }
                 else
                 {
-                    if (GameController.Instance.CurrentUserChannels.categories_Movie[x].availableChannel.Count > 0)
+                    if (GameController.Instance.CurrentUserChannels.categories_Movie[intCategoryIndex].availableChannel.Count > 0)
                     {
                         GameObject obj = Instantiate(ChannelTemplate, ChannelList_Parent);
                         obj.transform.localScale = Vector3.one;
-                        obj.GetComponent<Categorys>().Init(GameController.Instance.CurrentUserChannels.categories_Movie[x].category_name,
-                          GameController.Instance.CurrentUserChannels.categories_Movie[x].availableChannel.Count.ToString(),
-                          GameController.Instance.CurrentUserChannels.categories_Movie[x], "Movie");
+                        obj.GetComponent<Categorys>().Init(GameController.Instance.CurrentUserChannels.categories_Movie[intCategoryIndex].category_name,
+                          GameController.Instance.CurrentUserChannels.categories_Movie[intCategoryIndex].availableChannel.Count.ToString(),
+                          GameController.Instance.CurrentUserChannels.categories_Movie[intCategoryIndex], "Movie");
                     }
-                    x++;
+                    intCategoryIndex++;
                     yield return true;
                 }
             }
         }
         else if (streamType == "Series_Stream")
         {
-            x = 0;
+            intCategoryIndex = 0;
             GetComponent<UIController>().SetChannelListHeading("SERIES");
             for (int i = 0; i < GameController.Instance.CurrentUserChannels.categories_SeriesStream.Count + 2; i++)
             {
@@ -1111,10 +1111,10 @@ public class ScreenHandler : MonoBehaviour
                 {
                     GameObject obj = Instantiate(ChannelTemplate, ChannelList_Parent);
                     obj.transform.localScale = Vector3.one;
-                    obj.GetComponent<Categorys>().Init(GameController.Instance.CurrentUserChannels.categories_SeriesStream[x].category_name,
-                    GameController.Instance.CurrentUserChannels.categories_SeriesStream[x].availableChannel.Count.ToString(),
-                    GameController.Instance.CurrentUserChannels.categories_SeriesStream[x], null);
-                    x++;
+                    obj.GetComponent<Categorys>().Init(GameController.Instance.CurrentUserChannels.categories_SeriesStream[intCategoryIndex].category_name,
+                    GameController.Instance.CurrentUserChannels.categories_SeriesStream[intCategoryIndex].availableChannel.Count.ToString(),
+                    GameController.Instance.CurrentUserChannels.categories_SeriesStream[intCategoryIndex], null);
+                    intCategoryIndex++;
                     yield return true;
                 }
             }
@@ -1341,7 +1341,7 @@ public class ScreenHandler : MonoBehaviour
 
     public IEnumerator CreateMovieListbyCategory()
     {
-        bool blnNotFound = false;
+        bool blnFound = false;
         yield return new WaitForSeconds(0.5f);
 
         if (GameController.Instance.CurrentUserData.SortData.SortMovies == "Default")
@@ -1382,7 +1382,7 @@ public class ScreenHandler : MonoBehaviour
                 AvailableChannelMovie = channel.ToList();
                 if (AvailableChannelMovie.Count > 0)
                 {
-                    blnNotFound = true;
+                    blnFound = true;
                     GameObject obj = Instantiate(MovieListTemplate_category, MovieList_Parent_category);
                     obj.GetComponent<movieCategory>().Init_Movie(GameController.Instance.CurrentUserChannels.categories_Movie[i]);
                 }
@@ -1392,13 +1392,13 @@ public class ScreenHandler : MonoBehaviour
 
                 if (GameController.Instance.CurrentUserChannels.categories_Movie[i].availableChannel.Count > 0)
                 {
-                    blnNotFound = true;
+                    blnFound = true;
                     GameObject obj = Instantiate(MovieListTemplate_category, MovieList_Parent_category);
                     obj.GetComponent<movieCategory>().Init_Movie(GameController.Instance.CurrentUserChannels.categories_Movie[i]);
                 }
             }
 
-            if (blnNotFound)
+            if (blnFound)
             {
                 MovieListCategory_Text.SetActive(false);
             }
@@ -1462,7 +1462,7 @@ public class ScreenHandler : MonoBehaviour
 
     public IEnumerator CreateSeriesStreambyCategory()
     {
-        bool blnNotFound = false;
+        bool blnFound = false;
         yield return new WaitForSeconds(0.5f);
         if (GameController.Instance.CurrentUserData.SortData.SortSeries == "Default")
         {
@@ -1504,7 +1504,7 @@ public class ScreenHandler : MonoBehaviour
 
                 if (AvailableChannelSeries.Count > 0)
                 {
-                    blnNotFound = true;
+                    blnFound = true;
                     GameObject obj = Instantiate(MovieListTemplate_category, MovieList_Parent_category);
                     obj.GetComponent<movieCategory>().Init_Series(GameController.Instance.CurrentUserChannels.categories_SeriesStream[i]);
                 }
@@ -1514,14 +1514,14 @@ public class ScreenHandler : MonoBehaviour
             {
                 if (GameController.Instance.CurrentUserChannels.categories_SeriesStream[i].availableChannel_Stream.Count > 0)
                 {
-                    blnNotFound = true;
+                    blnFound = true;
                     GameObject obj = Instantiate(MovieListTemplate_category, MovieList_Parent_category);
                     obj.GetComponent<movieCategory>().Init_Series(GameController.Instance.CurrentUserChannels.categories_SeriesStream[i]);
                 }
                 yield return new WaitForSeconds(0);
             }
         }
-        if (blnNotFound)
+        if (blnFound)
         {
             MovieListCategory_Text.SetActive(false);
         }
@@ -1557,7 +1557,7 @@ public class ScreenHandler : MonoBehaviour
     }
     IEnumerator CreateEpisodeList()
     {
-        bool blnNotFound = false;
+        bool blnFound = false;
         yield return new WaitForSeconds(0.5f);
         if (GameController.Instance.CurrentUserData.SortData.SortEpisode == "Default")
         {
@@ -1599,7 +1599,7 @@ public class ScreenHandler : MonoBehaviour
 
                 if (AavailableChannelEpisode.Count > 0)
                 {
-                    blnNotFound = true;
+                    blnFound = true;
                     GameObject obj = Instantiate(MovieListTemplate_category, MovieList_Parent_category);
                     obj.GetComponent<movieCategory>().Init_Episode(GameController.Instance.CurrentUserChannels.categories_Seasons[i]);
                 }
@@ -1609,7 +1609,7 @@ public class ScreenHandler : MonoBehaviour
             {
                 if (GameController.Instance.CurrentUserChannels.categories_Seasons[i].availableEpisode.Count > 0)
                 {
-                    blnNotFound = true;
+                    blnFound = true;
                     GameObject obj = Instantiate(MovieListTemplate_category, MovieList_Parent_category);
                     obj.GetComponent<movieCategory>().Init_Episode(GameController.Instance.CurrentUserChannels.categories_Seasons[i]);
                 }
@@ -1617,7 +1617,7 @@ public class ScreenHandler : MonoBehaviour
 
             yield return new WaitForSeconds(0);
         }
-        if (blnNotFound)
+        if (blnFound)
         {
             MovieListCategory_Text.SetActive(false);
         }
@@ -1907,21 +1907,21 @@ public class ScreenHandler : MonoBehaviour
 
         }
 
-        GameObject obj = Instantiate(EpgStartTemplate, Epg_Parent);
-        obj.transform.localScale = Vector3.one;
-        obj.GetComponent<EpgTemplate>().Init(GameController.Instance.EpgStartTime, fonts[1]);
+        GameObject objStartHeading = Instantiate(EpgStartTemplate, Epg_Parent);
+        objStartHeading.transform.localScale = Vector3.one;
+        objStartHeading.GetComponent<EpgTemplate>().Init(GameController.Instance.EpgStartTime, fonts[1]);
 
-        GameObject obj1 = Instantiate(EpgStartTemplate, Epg_Parent);
-        obj1.transform.localScale = Vector3.one;
-        obj1.GetComponent<EpgTemplate>().Init(GameController.Instance.EpgEndTime, fonts[1]);
+        GameObject objEndHeading = Instantiate(EpgStartTemplate, Epg_Parent);
+        objEndHeading.transform.localScale = Vector3.one;
+        objEndHeading.GetComponent<EpgTemplate>().Init(GameController.Instance.EpgEndTime, fonts[1]);
 
-        GameObject obj2 = Instantiate(EpgStartTemplate, Epg_Parent);
-        obj2.transform.localScale = Vector3.one;
-        obj2.GetComponent<EpgTemplate>().Init(GameController.Instance.EpgTitle, fonts[1]);
+        GameObject objTitleHeading = Instantiate(EpgStartTemplate, Epg_Parent);
+        objTitleHeading.transform.localScale = Vector3.one;
+        objTitleHeading.GetComponent<EpgTemplate>().Init(GameController.Instance.EpgTitle, fonts[1]);
 
-        GameObject obj3 = Instantiate(EpgStartTemplate, Epg_Parent);
-        obj3.transform.localScale = Vector3.one;
-        obj3.GetComponent<EpgTemplate>().Init(GameController.Instance.EpgDesc, fonts[1]);
+        GameObject objDescHeading = Instantiate(EpgStartTemplate, Epg_Parent);
+        objDescHeading.transform.localScale = Vector3.one;
+        objDescHeading.GetComponent<EpgTemplate>().Init(GameController.Instance.EpgDesc, fonts[1]);
 
         if (GameController.Instance.EpgPrograme.Count > 0)
         {
@@ -2137,12 +2137,12 @@ public class ScreenHandler : MonoBehaviour
         }
         for (int i = 0; i < dtCatchup.Count; i++)
         {
-            List<Catchup> categories = catchupHasArchieve.FindAll(x => x.start.Contains(Convert.ToDateTime(dtCatchup[i].start).ToString("yyyy-MM-dd")));
+            List<Catchup> dateCatchups = catchupHasArchieve.FindAll(x => x.start.Contains(Convert.ToDateTime(dtCatchup[i].start).ToString("yyyy-MM-dd")));
             GameObject obj = Instantiate(CatchupDateLISTTemplate, CatchupDateListing_Parent);
             obj.transform.localScale = Vector3.one;
             obj.GetComponent<Categorys>().InitCatchupDate(Convert.ToDateTime(dtCatchup[i].start).ToString("dd-MMM-yyyy"),
-              categories.Count.ToString(),
-              categories, streamid, name);
+              dateCatchups.Count.ToString(),
+              dateCatchups, streamid, name);
             if (i % 100 == 0)
             {
                 yield return true;

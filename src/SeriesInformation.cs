@@ -78,7 +78,7 @@ public class SeriesInformation : MonoBehaviour {
 
         RemoveToFavBtn.onClick.RemoveAllListeners();
         RemoveToFavBtn.onClick.AddListener(RemoveToFav);
-        if (gameController.currentEpisodes != null && gameController.CurrentFavData.RecentWatchEpisode.Find(o => o.SeriesStreamid.ToString() == gameController.currentEpisodes.id) != null)
+        if (gameController.currentEpisode != null && gameController.CurrentFavData.RecentWatchEpisode.Find(o => o.SeriesStreamid.ToString() == gameController.currentEpisode.id) != null)
         {
             PlayButton.GetComponentInChildren<Text>().text = "Resume";
         }
@@ -125,25 +125,25 @@ public class SeriesInformation : MonoBehaviour {
     {
         GameController.Instance.objResumePopup.SetActive(false);
         GameController.Instance.umpPlayerObj_Mov.SetActive(true);
-        Seriesname_OnVlcPanel.text = GameController.Instance.currentEpisodes.title;
-        GameController.Instance.EpisodeIndex = GameController.Instance.CurrentUserChannels.available_episodes.IndexOf(GameController.Instance.currentEpisodes);
+        Seriesname_OnVlcPanel.text = GameController.Instance.currentEpisode.title;
+        GameController.Instance.EpisodeIndex = GameController.Instance.CurrentUserChannels.available_episodes.IndexOf(GameController.Instance.currentEpisode);
 
-        GameController.Instance.UMP_Mov.Path = CreateLiveVideoURL(GameController.Instance.currentEpisodes.id, "series", GameController.Instance.currentEpisodes.container_extension);
+        GameController.Instance.UMP_Mov.Path = CreateLiveVideoURL(GameController.Instance.currentEpisode.id, "series", GameController.Instance.currentEpisode.container_extension);
         GameController.Instance.UMP_Mov.Play();
-        GameController.Instance.UMP_Mov.Position = GameController.Instance.dblPlayedTime;
+        GameController.Instance.UMP_Mov.Position = GameController.Instance.fltPlayedTime;
     }
     #endregion
 
     #region NEXT BUTTON
     public void SetNextVideo()
     {
-        GameController.Instance.SaveRecenltWatch("EPISODE", int.Parse(GameController.Instance.currentEpisodes.id), GameController.Instance.UMP_Mov.Position);
+        GameController.Instance.SaveRecenltWatch("EPISODE", int.Parse(GameController.Instance.currentEpisode.id), GameController.Instance.UMP_Mov.Position);
         GameController.Instance.UMP_Mov.Stop();
         if (GameController.Instance.EpisodeIndex < GameController.Instance.CurrentUserChannels.available_episodes.Count - 1)
         {
             GameController.Instance.EpisodeIndex++;
         }
-        GameController.Instance.currentEpisodes = GameController.Instance.CurrentUserChannels.available_episodes[GameController.Instance.EpisodeIndex];
+        GameController.Instance.currentEpisode = GameController.Instance.CurrentUserChannels.available_episodes[GameController.Instance.EpisodeIndex];
         SetVideo();
     }
     #endregion
@@ -151,13 +151,13 @@ public class SeriesInformation : MonoBehaviour {
     #region PREVIOUS BUTTON
     public void SetPreviousVideo()
     {
-        GameController.Instance.SaveRecenltWatch("EPISODE", int.Parse(GameController.Instance.currentEpisodes.id), GameController.Instance.UMP_Mov.Position);
+        GameController.Instance.SaveRecenltWatch("EPISODE", int.Parse(GameController.Instance.currentEpisode.id), GameController.Instance.UMP_Mov.Position);
         GameController.Instance.UMP_Mov.Stop();
         if (GameController.Instance.EpisodeIndex > 0)
         {
             GameController.Instance.EpisodeIndex--;
         }
-        GameController.Instance.currentEpisodes = GameController.Instance.CurrentUserChannels.available_episodes[GameController.Instance.EpisodeIndex];
+        GameController.Instance.currentEpisode = GameController.Instance.CurrentUserChannels.available_episodes[GameController.Instance.EpisodeIndex];
         SetVideo();
     }
     #endregion

@@ -109,7 +109,7 @@ public class UIController : MonoBehaviour
     [SerializeField] public Button btnSetParental;
     [SerializeField] public Button btnSetParentalPin;
 
-    [HideInInspector] int intC = 0;
+    [HideInInspector] int intToolPanelSeconds = 0;
 
     public string UserName() {
         if (GameController.Instance.blnClientApp) {
@@ -251,12 +251,12 @@ public class UIController : MonoBehaviour
     public void InvokeToolPnael() {
         CancelInvoke("DisblePlayerToolPanel");
         InvokeRepeating("DisblePlayerToolPanel", 0f, 1f);
-        intC = 0;
+        intToolPanelSeconds = 0;
     }
 
     public void DisblePlayerToolPanel() {
-        intC = intC + 1;
-        if (intC > 5) {
+        intToolPanelSeconds = intToolPanelSeconds + 1;
+        if (intToolPanelSeconds > 5) {
             CancelInvoke("DisblePlayerToolPanel");
             playerToolsPanel.SetActive(false);
         }
