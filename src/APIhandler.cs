@@ -42,7 +42,6 @@ public class APIhandler : MonoBehaviour
 
     IEnumerator Login(string userName, string userPassword, string link, string nickName)
     {
-        WWWForm form = new WWWForm();
         BaseURL = link;
 
         {
@@ -196,7 +195,6 @@ public class APIhandler : MonoBehaviour
         GameController.Instance.IsUpdationCompleted = false;
         GameController.Instance.LoaderOldText = GetComponent<Language>().LoaderText.text;
         GetComponent<Language>().LoaderText.text = GameController.Instance.OldLoader;
-        WWWForm form = new WWWForm();
         BaseURL = baseUrl;
 
         string url_live_categories = BaseURL + "/" + channelApi + "username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(userPassword) + live_categories;
@@ -711,10 +709,7 @@ public class APIhandler : MonoBehaviour
 
     public IEnumerator Movie_Info(string streamId)
     {
-        WWWForm form = new WWWForm();
-
-        var BaseUR = CreateURL();
-        string url = BaseUR + "/" + loginApi + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "&action=get_vod_info&vod_id=" + streamId;
+        string url = CreateURL() + "/" + loginApi + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "&action=get_vod_info&vod_id=" + streamId;
 
         using (UnityWebRequest www = UnityWebRequest.Get(url))
         {
@@ -761,10 +756,7 @@ public class APIhandler : MonoBehaviour
     }
     public IEnumerator GetSeries_Channel(String seriesID, bool isEpisode)
     {
-        WWWForm form = new WWWForm();
-
-        var BaseUR = CreateURL();
-        string url = BaseUR + "/" + loginApi + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + Series_EpisodeAPI + seriesID;
+        string url = CreateURL() + "/" + loginApi + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + Series_EpisodeAPI + seriesID;
 
         using (UnityWebRequest www = UnityWebRequest.Get(url))
         {
@@ -1021,10 +1013,10 @@ public class APIhandler : MonoBehaviour
         {
 
             TimeSpan ts = DateTime.Now - DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"));
-            int dayDifference = int.Parse(ts.Days.ToString());
+            int dayDifference = ts.Days;
 
 
-            if (!((dayDifference / 1) < 1))
+            if (!(dayDifference < 1))
             {
                 GameController.Instance.ScreenHandlerInstance.CheckUpdation(true, true);
                 return;
@@ -1046,10 +1038,7 @@ public class APIhandler : MonoBehaviour
 
         Loader.Instance.LoaderActivation();
         GameController.Instance.DeleteEpgBinFile();
-        WWWForm form = new WWWForm();
-
-        var BaseUR = CreateURL();
-        string url_EPG = BaseUR + "/" + EPG_Api + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password);
+        string url_EPG = CreateURL() + "/" + EPG_Api + "username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password);
 
 
 
@@ -1150,10 +1139,7 @@ public class APIhandler : MonoBehaviour
     {
         Loader.Instance.LoaderActivation();
 
-        WWWForm form = new WWWForm();
-
-        var BaseUR = CreateURL();
-        string url_Catchup = BaseUR + "/player_api.php?username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "&action=get_simple_data_table&stream_id=" + streamid;
+        string url_Catchup = CreateURL() + "/player_api.php?username=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.username) + "&password=" + Uri.EscapeDataString(GameController.Instance.CurrentUserData.user_info.password) + "&action=get_simple_data_table&stream_id=" + streamid;
 
         using (WWW www = new WWW(url_Catchup))
         {

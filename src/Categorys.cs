@@ -26,7 +26,7 @@ public class Categorys : MonoBehaviour
 
 		categoryNameTxt.text = categoryName;
 
-		categoryChannelNumberTxt.text = categoryChannelNumber.ToString();
+		categoryChannelNumberTxt.text = categoryChannelNumber;
 
 		GetComponent<Button>().onClick.AddListener(SetCategoryChannel);
 
@@ -69,7 +69,7 @@ public class Categorys : MonoBehaviour
 
 		categoryNameTxt.text = categoryName;
 
-		categoryChannelNumberTxt.text = categoryChannelNumber.ToString();
+		categoryChannelNumberTxt.text = categoryChannelNumber;
 
 		GetComponent<Button>().onClick.AddListener(SetCatchupChannel);
 
@@ -88,7 +88,7 @@ public class Categorys : MonoBehaviour
 		this.mChannelName = name;
 		categoryNameTxt.text = categoryName;
 
-		categoryChannelNumberTxt.text = categoryChannelNumber.ToString();
+		categoryChannelNumberTxt.text = categoryChannelNumber;
 
 		GetComponent<Button>().onClick.AddListener(SetCatchupDate);
 

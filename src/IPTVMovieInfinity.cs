@@ -22,21 +22,15 @@ public class IPTVMovieInfinity : OneP.Samples.SingletonMono<IPTVMovieInfinity>
 
     public void Reload()
     {
-        string strCount = "0";
+        int movies = 0;
 
         if (MoviesChannel.Count > 0)
         {
-            strCount = MoviesChannel.Count.ToString();
+            movies = MoviesChannel.Count;
         }
         else if (Series.Count > 0)
         {
-            strCount = Series.Count.ToString();
-        }
-
-        int movies = 0;
-        if (!int.TryParse(strCount, out movies))
-        {
-            movies = 100;
+            movies = Series.Count;
         }
 
         if (movies < 0)

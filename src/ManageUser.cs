@@ -25,9 +25,6 @@ public class ManageUser : MonoBehaviour, IPointerClickHandler // Login btn
 
     IEnumerator Login()
     {
-        WWWForm form = new WWWForm();
-
-
         string loginUrl = userdata.server_info.server_protocol + "://" + userdata.server_info.url + ":" + userdata.server_info.port + "/" + GameController.Instance.APIhandlerInstance.loginApi +
                       "username=" + Uri.EscapeDataString(userdata.user_info.username) +
                       "&password=" + Uri.EscapeDataString(userdata.user_info.password);

@@ -412,7 +412,7 @@ public class MovieInformation : MonoBehaviour {
         {
             System.IO.FileStream file = System.IO.File.Open(ResolvePath(fileName), System.IO.FileMode.OpenOrCreate);
             System.IO.BinaryWriter writer = new System.IO.BinaryWriter(file);
-            writer.Write((byte[])bytes);
+            writer.Write(bytes);
 
             writer.Close();
             file.Close();

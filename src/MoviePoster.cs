@@ -66,7 +66,6 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
     IEnumerator GetSprite_MoviePoster(string url)
     {
         yield return new WaitForSeconds(0.5f);
-        List<Sprite> channelImgList = new List<Sprite>();
         if (!GetImagesFromResources(url))
         {
             UnityWebRequest www = UnityWebRequestTexture.GetTexture(url);
@@ -115,7 +114,7 @@ public class MoviePoster : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
         {
             System.IO.FileStream file = System.IO.File.Open(ResolvePath(fileName), System.IO.FileMode.OpenOrCreate);
             System.IO.BinaryWriter writer = new System.IO.BinaryWriter(file);
-            writer.Write((byte[])bytes);
+            writer.Write(bytes);
 
             writer.Close();
             file.Close();

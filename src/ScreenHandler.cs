@@ -968,7 +968,7 @@ public class ScreenHandler : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 0 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 0)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 if (File.Exists(Application.persistentDataPath + "/EPGDATA.bin"))
                 {
@@ -984,7 +984,7 @@ public class ScreenHandler : MonoBehaviour
 
         if (PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 1 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 0)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 CheckUpdation(true, false);
                 return;
@@ -993,7 +993,7 @@ public class ScreenHandler : MonoBehaviour
 
         if ((File.Exists(Application.persistentDataPath + "/EPGDATA.bin")) && PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 0 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 1)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 CheckUpdation(false, true);
                 return;
@@ -1294,7 +1294,7 @@ public class ScreenHandler : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 0 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 0)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 if (File.Exists(Application.persistentDataPath + "/EPGDATA.bin"))
                 {
@@ -1310,7 +1310,7 @@ public class ScreenHandler : MonoBehaviour
 
         if (PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 1 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 0)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 CheckUpdation(true, false);
                 return;
@@ -1319,7 +1319,7 @@ public class ScreenHandler : MonoBehaviour
 
         if ((File.Exists(Application.persistentDataPath + "/EPGDATA.bin")) && PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 0 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 1)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 CheckUpdation(false, true);
                 return;
@@ -1416,7 +1416,7 @@ public class ScreenHandler : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 0 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 0)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 if (File.Exists(Application.persistentDataPath + "/EPGDATA.bin"))
                 {
@@ -1432,7 +1432,7 @@ public class ScreenHandler : MonoBehaviour
 
         if (PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 1 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 0)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 CheckUpdation(true, false);
                 return;
@@ -1441,7 +1441,7 @@ public class ScreenHandler : MonoBehaviour
 
         if ((File.Exists(Application.persistentDataPath + "/EPGDATA.bin")) && PlayerPrefs.GetInt("PlayerAutoUpdateEpg") == 0 && PlayerPrefs.GetInt("PlayerChannelAutoUpdate") == 1)
         {
-            if (int.Parse((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days.ToString()) / 1 >= 1)
+            if ((System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("ChannelAutoUpdate"))).Days >= 1)
             {
                 CheckUpdation(false, true);
                 return;
@@ -1701,40 +1701,32 @@ public class ScreenHandler : MonoBehaviour
             fltCellSize = fltWidth;
 
             //Mainpanel channel
-            Vector2 size = new Vector2(fltWidth / 2.15f, 155.6f);
-            ChannelList_Parent.GetComponent<GridLayoutGroup>().cellSize = size;
+            ChannelList_Parent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(fltWidth / 2.15f, 155.6f);
 
             //Channel Category panel
             float fltChannelWidth = ChannelListing_Parent.GetComponent<RectTransform>().rect.width;
-            Vector2 size2 = new Vector2(fltChannelWidth / 2.15f, 155.6f);
-            ChannelListing_Parent.GetComponent<GridLayoutGroup>().cellSize = size2;
+            ChannelListing_Parent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(fltChannelWidth / 2.15f, 155.6f);
 
             //Manage User list
             float fltmanageWidth = ManageUserList_Parent.GetComponent<RectTransform>().rect.width;
-            Vector2 size3 = new Vector2(fltmanageWidth/2.15f, 160.0f);
-            ManageUserList_Parent.GetComponent<GridLayoutGroup>().cellSize = size3;
+            ManageUserList_Parent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(fltmanageWidth/2.15f, 160.0f);
 
             //EPg
             float fltEpgWidth = Epg_Parent.GetComponent<RectTransform>().rect.width;
-            Vector2 size4 = new Vector2(fltEpgWidth/4.1f, 150f);
-            Epg_Parent.GetComponent<GridLayoutGroup>().cellSize = size4;
+            Epg_Parent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(fltEpgWidth/4.1f, 150f);
 
             //Catchup
             float catchupWidth = CatchupChannelList_Parent.GetComponent<RectTransform>().rect.width;
-            Vector2 catchupsize = new Vector2(catchupWidth / 2.15f, 155f);
-            CatchupChannelList_Parent.GetComponent<GridLayoutGroup>().cellSize = catchupsize;
+            CatchupChannelList_Parent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(catchupWidth / 2.15f, 155f);
 
             float catchupchWidth = CatchupChannelListing_Parent.GetComponent<RectTransform>().rect.width;
-            Vector2 catchupsize2 = new Vector2(catchupchWidth / 2.15f, 155.6f);
-            CatchupChannelListing_Parent.GetComponent<GridLayoutGroup>().cellSize = catchupsize2;
+            CatchupChannelListing_Parent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(catchupchWidth / 2.15f, 155.6f);
 
             float fltDateWidth = CatchupDateListing_Parent.GetComponent<RectTransform>().rect.width;
-            Vector2 catchupsize3 = new Vector2(fltDateWidth / 2.15f, 155.6f);
-            CatchupDateListing_Parent.GetComponent<GridLayoutGroup>().cellSize = catchupsize3;
+            CatchupDateListing_Parent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(fltDateWidth / 2.15f, 155.6f);
 
             float catchupListWidth = CatchupListing_Parent.GetComponent<RectTransform>().rect.width;
-            Vector2 catchupsize4 = new Vector2(catchupListWidth / 2.15f, 155.6f);
-            CatchupListing_Parent.GetComponent<GridLayoutGroup>().cellSize = catchupsize4;
+            CatchupListing_Parent.GetComponent<GridLayoutGroup>().cellSize = new Vector2(catchupListWidth / 2.15f, 155.6f);
 
             //Screen Width,Height
             GameController.Instance.UIControllerInstance.intScreenHeight = Screen.height;

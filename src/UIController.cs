@@ -376,22 +376,19 @@ public class UIController : MonoBehaviour
         }
         else {
             VideoPanelSearchClear.SetActive(false);
-            var cat1 = GameController.Instance.CurrentCategories.availableChannel[GameController.Instance.channelIndex];
-            LiveVideoPanel.Instance.Init(cat1);
+            LiveVideoPanel.Instance.Init(GameController.Instance.CurrentCategories.availableChannel[GameController.Instance.channelIndex]);
         }
     }
 
     public void ClearInputVideopanelChannel() {
         VideoPanelSearch_Text.text = null;
         VideoPanelSearch_Text.ActivateInputField();
-        var cat1 = GameController.Instance.CurrentCategories.availableChannel[GameController.Instance.channelIndex];
-        LiveVideoPanel.Instance.Init(cat1);
+        LiveVideoPanel.Instance.Init(GameController.Instance.CurrentCategories.availableChannel[GameController.Instance.channelIndex]);
     }
 
     public void SearchVideoPanelChannels() {
         if (!string.IsNullOrEmpty(VideoPanelSearch_Text.text)) {
-            var cat1 = GameController.Instance.CurrentCategories.availableChannel[GameController.Instance.channelIndex];
-            LiveVideoPanel.Instance.Init(cat1);
+            LiveVideoPanel.Instance.Init(GameController.Instance.CurrentCategories.availableChannel[GameController.Instance.channelIndex]);
         }
     }
     #endregion
@@ -408,7 +405,7 @@ public class UIController : MonoBehaviour
         else
         {
             TogglePassShowHide.GetComponent<Image>().sprite = TogglePassShowHideImg[1];
-            Password_InputField.contentType = InputField.ContentType.Password; ;
+            Password_InputField.contentType = InputField.ContentType.Password;
             Password_InputField.ActivateInputField();
         }
     }
@@ -426,7 +423,7 @@ public class UIController : MonoBehaviour
         else
         {
             TogglePassShowHideClient.GetComponent<Image>().sprite = TogglePassShowHideImg[1];
-            ClientPassword_InputField.contentType = InputField.ContentType.Password; ;
+            ClientPassword_InputField.contentType = InputField.ContentType.Password;
             ClientPassword_InputField.ActivateInputField();
         }
     }

@@ -167,20 +167,15 @@ public class VideoPanelChannel : MonoBehaviour
             {
                 for (int a = 0; a < GameController.Instance.EpgPrograme.Count - 1; a++)
                 {
-                    strCurStartTime = "";
-                    strCureStopTime = "";
-                    strNextStartTime = "";
-                    strnextStopTime = "";
-
-                    strCurStartTime = GameController.Instance.EpgPrograme[a].start.Split(char.Parse(" "))[0];
-                    strCureStopTime = GameController.Instance.EpgPrograme[a].stop.Split(char.Parse(" "))[0];
-                    strCurStartTimeSpan = GameController.Instance.EpgPrograme[a].start.Split(char.Parse(" "))[1];
+                    strCurStartTime = GameController.Instance.EpgPrograme[a].start.Split(' ')[0];
+                    strCureStopTime = GameController.Instance.EpgPrograme[a].stop.Split(' ')[0];
+                    strCurStartTimeSpan = GameController.Instance.EpgPrograme[a].start.Split(' ')[1];
 
                     TimeSpan ts = new TimeSpan(int.Parse(strCurStartTimeSpan.Substring(0, 3)),
                         int.Parse(strCurStartTimeSpan.Substring(0, 1) + strCurStartTimeSpan.Substring(3, 2)), 0);
 
-                    strNextStartTime = GameController.Instance.EpgPrograme[a + 1].start.Split(char.Parse(" "))[0];
-                    strnextStopTime = GameController.Instance.EpgPrograme[a + 1].stop.Split(char.Parse(" "))[0];
+                    strNextStartTime = GameController.Instance.EpgPrograme[a + 1].start.Split(' ')[0];
+                    strnextStopTime = GameController.Instance.EpgPrograme[a + 1].stop.Split(' ')[0];
 
 
                     if (double.Parse(strCurStartTime) <= double.Parse((DateTime.UtcNow + ts).ToString("yyyyMMddHHmmss")))
@@ -225,14 +220,10 @@ public class VideoPanelChannel : MonoBehaviour
                                     curStrDate.ToString(PlayerPrefs.GetString("PlayerTimeFormat") + ":mm") + " / " +
                                     curStopDate.ToString(PlayerPrefs.GetString("PlayerTimeFormat") + ":mm");
                                 GameController.Instance.UIControllerInstance.objNowPlaying.SetActive(true);
-                                TimeSpan mydifference = curStopDate - curStrDate;
-                                double convvertvalue = mydifference.TotalSeconds;
                                 GameController.Instance.UIControllerInstance.LiveSlider.maxValue =
-                                    Convert.ToSingle(convvertvalue);
-                                TimeSpan diffstrtime = DateTime.Now - curStrDate;
-                                double currenttimeDuration = diffstrtime.TotalSeconds;
+                                    Convert.ToSingle((curStopDate - curStrDate).TotalSeconds);
                                 GameController.Instance.UIControllerInstance.LiveSlider.value =
-                                    Convert.ToSingle(currenttimeDuration);
+                                    Convert.ToSingle((DateTime.Now - curStrDate).TotalSeconds);
                             }
                             else
                             {
@@ -356,12 +347,12 @@ public class VideoPanelChannel : MonoBehaviour
         Color[] rpixels = result.GetPixels(0);
 
         // calculate the difference between each pixels in the original and the resulting image
-        float incX = (1.0f / (float) targetWidth);
-        float incY = (1.0f / (float) targetHeight);
+        float incX = 1.0f / targetWidth;
+        float incY = 1.0f / targetHeight;
         for (int px = 0; px < rpixels.Length; px++)
         {
             rpixels[px] = source.GetPixelBilinear(incX * ((float) px % targetWidth),
-                incY * ((float) Mathf.Floor(px / targetWidth)));
+                incY * Mathf.Floor(px / targetWidth));
         }
 
         result.SetPixels(rpixels, 0);

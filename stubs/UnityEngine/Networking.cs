@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine.WWW, WWWForm and UnityEngine.Networking): real HTTP GETs
+// Stand-in for Unity's engine (UnityEngine.WWW and UnityEngine.Networking): real HTTP GETs
 // in the background, through the proxy named by http_proxy, without automatic decompression; a
 // failure or a status of 400 and more sets error. Script code only sees the result in the frames.
 using System;
@@ -125,10 +125,6 @@ namespace UnityEngine
         public void Dispose()
         {
         }
-    }
-
-    public sealed class WWWForm
-    {
     }
 }
 
