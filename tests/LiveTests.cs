@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Live TV, EPG and catch-up (jobs 11 to 15 and 26 to 29), run as a user runs them.
+// Live TV, EPG and catch-up, run as a user runs them.
 public class LiveTests
 {
     const string QuarterHour = @"\d\d:(00|15|30|45)";
